@@ -1,0 +1,26 @@
+using Autodesk.Revit.DB;
+using RalroRa.ElementExtentions;
+using Autodesk.Revit.DB.Mechanical;
+using RalroRa.Common;
+
+namespace RalroRa.Revit.Extentions.Calculate.Heating
+{
+    public class RadiatorSymbolInfo
+    {
+        public FamilySymbol symbol;
+        public double Power;
+        public double Length;
+
+        public RadiatorSymbolInfo(FamilySymbol symbol, double Power, double Length)
+        {
+            this.symbol = symbol;
+            this.Power = Power;
+            this.Length = Length;
+        }
+
+        public override string ToString()
+        {
+            return "symbolId=" + symbol.Id.ToString() + ";Power=" + Power + ";Length=" + Length;
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using RalroRa.ElementExtentions.StorageClasses;
+using Autodesk.Revit.DB;
+
+namespace RalroRa.Revit.FramingExtensions4D.Classes.DataClasses.DefaultConfig.Util
+{
+    public class ElementAndKeyValue
+    {
+        public Element Element;
+        public KeyValue KeyValue;
+
+        public ElementAndKeyValue(Element element, KeyValue keyValue)
+        {
+            Element = element;
+            KeyValue = keyValue;
+        }
+    }
+}

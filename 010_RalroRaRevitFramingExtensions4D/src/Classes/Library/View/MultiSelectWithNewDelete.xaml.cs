@@ -1,0 +1,18 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace RalroRa.Revit.FramingExtensions4D.Classes.Library.View
+{
+    /// <summary>
+    /// Interaction logic for MultiSelectWithNewDelete.xaml
+    /// </summary>
+    public partial class MultiSelectWithNewDelete : UserControl
+    {
+        public MultiSelectWithNewDelete()
+        {
+            InitializeComponent();
+        }
+
+        
+    }
+}

@@ -1,0 +1,20 @@
+using RalroRa.CommonControls.UI.TreeConfiguration.Classes;
+using RalroRa.Revit.FramingExtensions4D.Classes.Utils;
+using RalroRa.Wpf.Extensions.EventsHandlers.WeakAction;
+using System;
+using System.Runtime.InteropServices;
+
+namespace RalroRa.Revit.FramingExtensions4D.Forms.SmartDetails.VM.Tabs
+{
+    public class PointSideFacesTab : MouseMoveChangeImageTabBase
+    {
+        [DllImport("gdi32.dll")]
+        public static extern bool DeleteObject(IntPtr hObject);
+
+        public PointSideFacesTab(WeakAction<TreeViewTabProviderWithAddRemove> addTabAction, WeakAction<TreeViewTabProviderWithAddRemove> removeTabAction, WeakFunc<bool> canAddTab, WeakFunc<bool> canRemoveTab) : base(addTabAction, removeTabAction, canAddTab, canRemoveTab)
+        {
+            TAG = "PointSideFacesTab";
+            TabInnerImage = "pack://application:,,,/RalroRa.Revit.FramingExtensions4D;component\\Forms\\SmartDetails\\Resources\\Images\\Tabs\\" + LocalizedFileNameProvider.GetLocalizedFileName("PointSideFacesTree_Tab1_2D_X.png");
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace RalroRa.CncMetalExporter.Classes
+{
+    public class CNCSharedParametersCreator
+    {
+        public CNCSharedParametersCreator()
+        {
+        }
+    }
+}

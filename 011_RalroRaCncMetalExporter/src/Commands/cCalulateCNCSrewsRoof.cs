@@ -1,0 +1,24 @@
+#region Namespaces
+using Autodesk.Revit.Attributes;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+using Ac.Mui;
+using RalroRa.CncUtils;
+#endregion
+
+namespace RalroRa.CncMetalExporter.Commands
+{
+    [Regeneration(RegenerationOption.Manual)]
+    [Transaction(TransactionMode.Manual)]
+    public class cCalulateCNCSrewsRoof : IExternalCommand
+    {
+        public Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements)
+        {
+            Core c = new Core(commandData.Application,
+                CncScrewsCalculation.CalculateNumberOfScrewsForRoof,
+                Localization.GetString("cCalulateCNCSrewsRoof"));
+
+            return c.Start();
+        }
+    }
+}
