@@ -1,6 +1,5 @@
 using Autodesk.Revit.DB;
 using RalroRa.ElementExtentions;
-using Autodesk.Revit.DB.Mechanical;
 using RalroRa.Common;
 
 namespace RalroRa.Revit.Extentions.Calculate.Heating

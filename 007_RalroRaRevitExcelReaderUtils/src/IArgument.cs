@@ -1,0 +1,10 @@
+namespace RalroRa.Revit.ExcelReader.Utils
+{
+    /// <summary>
+    /// An argument's value.
+    /// </summary>
+    public interface IArgument<T>
+    {
+        T Value { get; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace RalroRa.GeometryAnalyzer.GeometryParsers.BeamParsers.Interfaces;
+
+/// <summary>
+/// An element whose geometry was parsed.
+/// </summary>
+public interface IParsedElement
+{
+}

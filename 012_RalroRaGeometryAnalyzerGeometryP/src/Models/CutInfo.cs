@@ -1,0 +1,8 @@
+namespace RalroRa.GeometryAnalyzer.Models;
+
+/// <summary>
+/// A cut of a parsed element.
+/// </summary>
+public class CutInfo
+{
+}

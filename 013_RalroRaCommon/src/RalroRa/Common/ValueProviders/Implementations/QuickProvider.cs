@@ -1,0 +1,19 @@
+using RalroRa.Common.ValueProviders.Interfaces;
+
+namespace RalroRa.Common.ValueProviders.Implementations
+{
+    /// <summary>
+    /// Provides the value it was made with.
+    /// </summary>
+    public class QuickProvider<T> : IProvider<T>
+    {
+        private readonly T _value;
+
+        public QuickProvider(T value)
+        {
+            _value = value;
+        }
+
+        public T Get() => _value;
+    }
+}

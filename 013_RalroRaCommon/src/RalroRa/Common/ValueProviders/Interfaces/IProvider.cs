@@ -1,0 +1,10 @@
+namespace RalroRa.Common.ValueProviders.Interfaces
+{
+    /// <summary>
+    /// Provides a value when asked.
+    /// </summary>
+    public interface IProvider<out T>
+    {
+        T Get();
+    }
+}

@@ -1,0 +1,87 @@
+// Stand-in for the Revit API (not the real Autodesk assembly): an element of the in-memory document, with
+// its id, unique id, category, name, location and parameters.
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Autodesk.Revit.DB
+{
+    public class Element
+    {
+        internal readonly List<Parameter> ParameterList = new List<Parameter>();
+
+        internal Element()
+        {
+        }
+
+        public Document Document { get; internal set; }
+
+        public ElementId Id { get; internal set; }
+
+        public string UniqueId { get; internal set; }
+
+        public virtual string Name { get; set; } = "";
+
+        public Category Category { get; internal set; }
+
+        public Location Location { get; internal set; }
+
+        internal ElementId TypeId { get; set; } = ElementId.InvalidElementId;
+
+        public bool IsValidObject => Document != null && Document.GetElement(Id) == this;
+
+        public IList<Parameter> GetOrderedParameters() => ParameterList.ToList();
+
+        public Parameter LookupParameter(string name) => ParameterList.FirstOrDefault(p => p.Definition.Name == name);
+
+        public IList<Parameter> GetParameters(string name) => ParameterList.Where(p => p.Definition.Name == name).ToList();
+
+        public ElementId GetTypeId() => TypeId;
+
+        /// <summary>Adds a parameter to this element; the model reader and parameter bindings use it.</summary>
+        internal Parameter AddParameter(string name, StorageType storageType)
+        {
+            var parameter = LookupParameter(name);
+            if (parameter == null)
+            {
+                parameter = new Parameter(this, name, storageType);
+                ParameterList.Add(parameter);
+            }
+            return parameter;
+        }
+
+        public override string ToString() => $"{GetType().Name} {Id} {Name}";
+    }
+
+    public class ElementType : Element
+    {
+        internal ElementType()
+        {
+        }
+
+        public string FamilyName { get; internal set; } = "";
+    }
+
+    public abstract class Location
+    {
+    }
+
+    public class LocationCurve : Location
+    {
+        public LocationCurve(Curve curve)
+        {
+            Curve = curve;
+        }
+
+        public Curve Curve { get; set; }
+    }
+
+    public class LocationPoint : Location
+    {
+        public LocationPoint(XYZ point)
+        {
+            Point = point;
+        }
+
+        public XYZ Point { get; set; }
+    }
+}

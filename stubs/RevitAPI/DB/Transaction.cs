@@ -1,0 +1,118 @@
+// Stand-in for the Revit API (not the real Autodesk assembly): transactions keep their status only; a
+// roll-back does not undo changes.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace Autodesk.Revit.DB
+{
+    public enum TransactionStatus
+    {
+        Uninitialized = 0,
+        Started = 1,
+        RolledBack = 2,
+        Committed = 3
+    }
+
+    public class Transaction : IDisposable
+    {
+        private TransactionStatus _status = TransactionStatus.Uninitialized;
+
+        public Transaction(Document document)
+        {
+            Document = document;
+        }
+
+        public Transaction(Document document, string name) : this(document)
+        {
+            Name = name;
+        }
+
+        public Document Document { get; }
+
+        public string Name { get; private set; }
+
+        public TransactionStatus Start(string name)
+        {
+            Name = name;
+            return Start();
+        }
+
+        public TransactionStatus Start()
+        {
+            if (_status == TransactionStatus.Started)
+            {
+                throw new InvalidOperationException("The transaction has already been started.");
+            }
+            return _status = TransactionStatus.Started;
+        }
+
+        public TransactionStatus Commit() => Finish(TransactionStatus.Committed);
+
+        public TransactionStatus RollBack() => Finish(TransactionStatus.RolledBack);
+
+        public TransactionStatus GetStatus() => _status;
+
+        private TransactionStatus Finish(TransactionStatus status)
+        {
+            if (_status != TransactionStatus.Started)
+            {
+                throw new InvalidOperationException("The transaction has not been started.");
+            }
+            return _status = status;
+        }
+
+        public void Dispose()
+        {
+            if (_status == TransactionStatus.Started)
+            {
+                RollBack();
+            }
+        }
+    }
+
+    public class ElementSet : IEnumerable<Element>
+    {
+        private readonly List<Element> _elements = new List<Element>();
+
+        public IEnumerator<Element> GetEnumerator() => _elements.GetEnumerator();
+
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+    }
+}
+
+namespace Autodesk.Revit.Attributes
+{
+    public enum TransactionMode
+    {
+        Manual = 1,
+        ReadOnly = 2
+    }
+
+    public enum RegenerationOption
+    {
+        Manual = 1
+    }
+
+    [AttributeUsage(AttributeTargets.Class)]
+    public class TransactionAttribute : Attribute
+    {
+        public TransactionAttribute(TransactionMode mode)
+        {
+            Mode = mode;
+        }
+
+        public TransactionMode Mode { get; }
+    }
+
+    [AttributeUsage(AttributeTargets.Class)]
+    public class RegenerationAttribute : Attribute
+    {
+        public RegenerationAttribute(RegenerationOption option)
+        {
+            Option = option;
+        }
+
+        public RegenerationOption Option { get; }
+    }
+}

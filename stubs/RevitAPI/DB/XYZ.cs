@@ -1,0 +1,67 @@
+// Stand-in for the Revit API (not the real Autodesk assembly): points and vectors in feet.
+using System;
+using System.Globalization;
+
+namespace Autodesk.Revit.DB
+{
+    public class XYZ
+    {
+        private const double Tolerance = 1e-9;
+
+        public static readonly XYZ Zero = new XYZ(0, 0, 0);
+        public static readonly XYZ BasisX = new XYZ(1, 0, 0);
+        public static readonly XYZ BasisY = new XYZ(0, 1, 0);
+        public static readonly XYZ BasisZ = new XYZ(0, 0, 1);
+
+        public XYZ() : this(0, 0, 0)
+        {
+        }
+
+        public XYZ(double x, double y, double z)
+        {
+            X = x;
+            Y = y;
+            Z = z;
+        }
+
+        public double X { get; }
+        public double Y { get; }
+        public double Z { get; }
+
+        public static XYZ operator +(XYZ a, XYZ b) => new XYZ(a.X + b.X, a.Y + b.Y, a.Z + b.Z);
+        public static XYZ operator -(XYZ a, XYZ b) => new XYZ(a.X - b.X, a.Y - b.Y, a.Z - b.Z);
+        public static XYZ operator -(XYZ a) => a.Negate();
+        public static XYZ operator *(XYZ a, double f) => a.Multiply(f);
+        public static XYZ operator *(double f, XYZ a) => a.Multiply(f);
+        public static XYZ operator /(XYZ a, double f) => a.Divide(f);
+
+        public XYZ Add(XYZ other) => this + other;
+        public XYZ Subtract(XYZ other) => this - other;
+        public XYZ Multiply(double f) => new XYZ(X * f, Y * f, Z * f);
+        public XYZ Divide(double f) => new XYZ(X / f, Y / f, Z / f);
+        public XYZ Negate() => new XYZ(-X, -Y, -Z);
+
+        public double DotProduct(XYZ other) => X * other.X + Y * other.Y + Z * other.Z;
+
+        public XYZ CrossProduct(XYZ o) => new XYZ(Y * o.Z - Z * o.Y, Z * o.X - X * o.Z, X * o.Y - Y * o.X);
+
+        public double GetLength() => Math.Sqrt(DotProduct(this));
+
+        public XYZ Normalize()
+        {
+            double length = GetLength();
+            return length < Tolerance ? Zero : Divide(length);
+        }
+
+        public double DistanceTo(XYZ other) => (this - other).GetLength();
+
+        public bool IsAlmostEqualTo(XYZ other) => IsAlmostEqualTo(other, Tolerance);
+
+        public bool IsAlmostEqualTo(XYZ other, double tolerance) => other != null && DistanceTo(other) <= tolerance;
+
+        public override string ToString()
+        {
+            return string.Format(CultureInfo.InvariantCulture, "({0:F9}, {1:F9}, {2:F9})", X, Y, Z);
+        }
+    }
+}

@@ -1,0 +1,56 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Autodesk.Revit.UI;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace RalroRa.Tests
+{
+    /// <summary>
+    /// Runs code that shows message boxes: each one is closed as soon as it shows, and its text is kept.
+    /// </summary>
+    internal static class MessageBoxes
+    {
+        private static readonly Type MessageBoxForm = typeof(MessageBox).Assembly.GetType("System.Windows.Forms.MessageBox+MessageBoxForm");
+        private static readonly FieldInfo MessageText = MessageBoxForm.GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+
+        public static List<string> Run(Action action)
+        {
+            var texts = new List<string>();
+            using (var timer = new Timer { Interval = 20 })
+            {
+                timer.Tick += (sender, args) =>
+                {
+                    foreach (var form in Application.OpenForms.Cast<Form>().Where(MessageBoxForm.IsInstanceOfType).ToList())
+                    {
+                        texts.Add((string)MessageText.GetValue(form));
+                        form.Close();
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return texts;
+        }
+    }
+
+    /// <summary>
+    /// Opens models of the Revit stand-in written from element XML.
+    /// </summary>
+    internal static class Models
+    {
+        public static UIApplication Open(string elements, string unitSystem = "METRIC")
+        {
+            var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
+            File.WriteAllText(path, $"<Document Title=\"Test\" DisplayUnitSystem=\"{unitSystem}\">{elements}</Document>");
+            var uiApp = new UIApplication(new Autodesk.Revit.ApplicationServices.Application());
+            uiApp.Application.OpenDocumentFile(path);
+            return uiApp;
+        }
+    }
+}
