@@ -16,8 +16,8 @@ namespace RalroRa.CommonControls.LoadFamilies
         public string SelectWebColumnCaption { get; set; }
         public string DisplayColumnCaption { get; set; }
 
-        private List<MultiSelectItemModel<T>> _items = new List<MultiSelectItemModel<T>>();
-        public List<MultiSelectItemModel<T>> Items
+        private List<SelectItemModel<T>> _items = new List<SelectItemModel<T>>();
+        public List<SelectItemModel<T>> Items
         {
             get => _items;
             set
