@@ -1,7 +1,9 @@
 // Stand-in for the Revit API (not the real Autodesk assembly): reads this stand-in's plain XML model file
 // into an in-memory document. Element classes are named by the Class attribute; Family and Type name a
-// family and its type, made once per name pair; Host names the host element; Line and Point give the
-// location; Parameter children give parameters (Type = String, Integer, Double or ElementId).
+// type: an element type of that name given in the file, else a family type made once per name pair; Host names
+// the host element (the source element of a part); Line and Point give the location; Layer children give the
+// compound layers of a wall, floor or roof type; Parameter children give parameters (Type = String, Integer,
+// Double or ElementId), the value in the Value attribute or, for XML text, as the child elements.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -29,13 +31,21 @@ namespace Autodesk.Revit.ApplicationServices
                 element.Name = (string)node.Attribute("Name") ?? "";
                 element.Category = document.GetCategory(ParseCategory((string)node.Attribute("Category")));
                 element.Location = ReadLocation(node);
+                if (element is HostObjAttributes hostType)
+                {
+                    hostType.Layers.AddRange(node.Elements("Layer").Select(layer => new CompoundStructureLayer(
+                        double.Parse((string)layer.Attribute("Width"), CultureInfo.InvariantCulture),
+                        (MaterialFunctionAssignment)Enum.Parse(typeof(MaterialFunctionAssignment), (string)layer.Attribute("Function") ?? "Structure"),
+                        ElementId.InvalidElementId)));
+                }
                 foreach (var parameterNode in node.Elements("Parameter"))
                 {
                     var storageType = (StorageType)Enum.Parse(typeof(StorageType), (string)parameterNode.Attribute("Type") ?? "String");
                     var parameter = element.AddParameter((string)parameterNode.Attribute("Name"), storageType);
-                    if (parameterNode.Attribute("Value") != null)
+                    var value = (string)parameterNode.Attribute("Value") ?? (parameterNode.HasElements ? string.Concat(parameterNode.Elements()) : null);
+                    if (value != null)
                     {
-                        parameter.SetFromText((string)parameterNode.Attribute("Value"));
+                        parameter.SetFromText(value);
                     }
                 }
                 document.AddElement(element, (long)node.Attribute("Id"), (string)node.Attribute("UniqueId"));
@@ -88,30 +98,43 @@ namespace Autodesk.Revit.ApplicationServices
             var typeName = (string)node.Attribute("Type");
             if (typeName != null)
             {
-                var symbol = GetOrCreateType(document, familyName ?? "", typeName, element.Category);
-                element.TypeId = symbol.Id;
+                var type = GetOrCreateType(document, familyName ?? "", typeName, element);
+                element.TypeId = type.Id;
                 if (element is FamilyInstance instance)
                 {
-                    instance.Symbol = symbol;
+                    instance.Symbol = type as FamilySymbol;
                 }
             }
             var hostId = (string)node.Attribute("Host");
-            if (hostId != null && element is FamilyInstance hosted)
+            if (hostId != null)
             {
-                hosted.Host = document.GetElement(new ElementId(long.Parse(hostId, CultureInfo.InvariantCulture)));
+                var host = document.GetElement(new ElementId(long.Parse(hostId, CultureInfo.InvariantCulture)));
+                if (element is FamilyInstance hosted)
+                {
+                    hosted.Host = host;
+                }
+                else if (element is Part part)
+                {
+                    part.SourceElementId = host.Id;
+                }
             }
         }
 
-        private static FamilySymbol GetOrCreateType(Document document, string familyName, string typeName, Category category)
+        private static ElementType GetOrCreateType(Document document, string familyName, string typeName, Element element)
         {
-            var symbol = document.Elements.OfType<FamilySymbol>().FirstOrDefault(s => s.FamilyName == familyName && s.Name == typeName);
-            if (symbol != null)
+            var type = document.Elements.OfType<ElementType>().FirstOrDefault(s => s.FamilyName == familyName && s.Name == typeName);
+            if (type != null)
             {
-                return symbol;
+                return type;
             }
             var family = document.Elements.OfType<Family>().FirstOrDefault(f => f.Name == familyName)
-                         ?? document.AddElement(new Family { Name = familyName, Category = category });
-            return document.AddElement(new FamilySymbol { Name = typeName, FamilyName = familyName, Family = family, Category = category });
+                         ?? document.AddElement(new Family { Name = familyName, Category = element.Category });
+            FamilySymbol symbol = element is DB.Structure.Truss ? new DB.Structure.TrussType() : new FamilySymbol();
+            symbol.Name = typeName;
+            symbol.FamilyName = familyName;
+            symbol.Family = family;
+            symbol.Category = element.Category;
+            return document.AddElement(symbol);
         }
     }
 }

@@ -39,6 +39,9 @@ namespace Autodesk.Revit.DB
 
         internal List<ElementId> SelectedIds { get; set; } = new List<ElementId>();
 
+        /// <summary>Solid cuts as (element cut, cutting element).</summary>
+        internal HashSet<(ElementId, ElementId)> Cuts { get; } = new HashSet<(ElementId, ElementId)>();
+
         public Element GetElement(ElementId id)
         {
             return id != null && _elements.TryGetValue(id, out var element) ? element : null;

@@ -1,8 +1,4 @@
-using RalroRa.Revit.FramingDimensioning.ManageObjects;
-using RalroRa.Revit.FramingExtensions4D.Classes.Common;
 using RalroRa.Revit.FramingExtensions4D.Classes.Selection;
-using RalroRa.Revit.FramingExtensions4D.DataModel.ViewModel;
-using RalroRa.Revit.FramingExtensions4D.Views;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Selection;

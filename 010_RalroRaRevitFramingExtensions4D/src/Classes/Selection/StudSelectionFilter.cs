@@ -1,5 +1,4 @@
 using Autodesk.Revit.DB;
-using RalroRa.Utilities.Extensions.ElementExtentions;
 using RalroRa.Utilities.Extensions;
 using RalroRa.Revit.FramingExtensions4D.Classes.DataClasses;
 

@@ -22,6 +22,12 @@ namespace RalroRa.Revit.FramingExtensions4D.Classes.Framing.Parameters
 
         public void SetBuildInPlaceToFalse()
         {
+            foreach (var beam in GetBeamsToNulify())
+            {
+                var studInfo = StudInfo.GetStudInfo(beam);
+                studInfo.BuildInPlace = false;
+                StudInfo.SetStudInfo(beam, studInfo);
+            }
         }
         
         

@@ -1,4 +1,3 @@
-using Ac.WpfControls.Classes.Library.Service;
 using System.Windows;
 using System.Windows.Controls;
 

@@ -1,0 +1,14 @@
+namespace RalroRa.Revit.FramingExtensions4D.Classes.DataClasses.DefaultConfig
+{
+    /// <summary>
+    /// The family type a configuration names, with its section.
+    /// </summary>
+    public class CommonTypeInfoBase
+    {
+        public string TypeName { get; set; }
+        public string TypeFamilyName { get; set; }
+        public string TypeUID { get; set; }
+        public double Width { get; set; }
+        public double Depth { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace RalroRa.Revit.FramingExtensions4D.Classes.Framing.Nogging
+{
+    /// <summary>
+    /// Noggings laid out between two rows of members.
+    /// </summary>
+    public class TwoArrayNoggingsManager
+    {
+    }
+}
