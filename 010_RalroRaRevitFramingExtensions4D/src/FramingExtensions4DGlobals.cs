@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Autodesk.Revit.DB;
 using RalroRa.Revit.FramingExtensions4D.Classes.DataClasses;
+using RalroRa.Utilities.AppDomainUtils;
 
 namespace RalroRa.Revit.FramingExtensions4D
 {
@@ -15,6 +16,29 @@ namespace RalroRa.Revit.FramingExtensions4D
         public static FrameHostType FRAME_HOST_TYPE = FrameHostType.WallFrame;
 
         public static string CommonSettingFolderName = "Common Settings";
+
+        /// <summary>
+        /// The kind of host the tool works on now: Wall, Floor, Roof or Truss.
+        /// </summary>
+        public static string GetFrameHostString() => FRAME_HOST_TYPE.ToString().Replace("Frame", "");
+
+        public static bool IsRoof() => FRAME_HOST_TYPE == FrameHostType.RoofFrame || FRAME_HOST_TYPE == FrameHostType.Roof;
+
+        /// <summary>
+        /// Whether the running tool is the concrete framing tool.
+        /// </summary>
+        public static bool IsConcreteTool() => ConfigAppDomain.GetComponentName().Contains("Concrete");
+    }
+
+    /// <summary>
+    /// Settings of the framing tools.
+    /// </summary>
+    public static class GLOBAL_SETTINGS
+    {
+        /// <summary>
+        /// Whether every node of the settings tree is shown, whatever the configuration hides.
+        /// </summary>
+        public static bool OPEN_ALL_TREE = false;
     }
 
     /// <summary>

@@ -645,7 +645,7 @@ new ObservableCollectionEx<ITreeViewTabProvider>()
             TAG = "SmartDimensioningTabTemplate";
             // The caption is read from the localization table by key when the provider is
             // constructed, not on refresh.
-            DisplayName = Tallenex.Mui.Localization.GetString("globalCaptionSmartDimensions");
+            DisplayName = Ac.Mui.Localization.GetString("globalCaptionSmartDimensions");
             TabOutterImage = "pack://application:,,,/RalroRa.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\SM\\TabSide\\SmartDimensionsSide.png";
             TabInnerImage = "pack://application:,,,/RalroRa.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\SM\\Tabs\\SmartDimensionsBottom.png";
         }

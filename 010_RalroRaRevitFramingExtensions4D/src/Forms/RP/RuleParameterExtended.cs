@@ -7,5 +7,6 @@ namespace RalroRa.Revit.FramingExtensions4D.Forms.RP
     /// </summary>
     public class RuleParameterExtended : BindableBase
     {
+        public object ValueObject { get; set; }
     }
 }

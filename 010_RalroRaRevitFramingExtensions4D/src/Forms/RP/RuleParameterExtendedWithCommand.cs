@@ -1,4 +1,3 @@
-using RalroRa.Revit.FramingExtensions4D.Repository;
 using System.Windows.Input;
 using System.Xml.Serialization;
 
