@@ -26,6 +26,7 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 
 using static RalroRa.CncMetalExporter.CurrentComponent;
+using Localization = Ac.Mui.Localization;
 
 namespace RalroRa.CncMetalExporter
 {

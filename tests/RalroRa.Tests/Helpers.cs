@@ -12,24 +12,36 @@ using Xunit;
 namespace RalroRa.Tests
 {
     /// <summary>
-    /// Runs code that shows message boxes: each one is closed as soon as it shows, and its text is kept.
+    /// Runs code that shows dialogs: each message box is closed as soon as it shows, and its text is kept.
     /// </summary>
     internal static class MessageBoxes
     {
         private static readonly Type MessageBoxForm = typeof(MessageBox).Assembly.GetType("System.Windows.Forms.MessageBox+MessageBoxForm");
         private static readonly FieldInfo MessageText = MessageBoxForm.GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
 
-        public static List<string> Run(Action action)
+        /// <param name="answer">Answers any other dialog that shows; without it such a dialog is cancelled.</param>
+        public static List<string> Run(Action action, Action<Form> answer = null)
         {
             var texts = new List<string>();
             using (var timer = new Timer { Interval = 20 })
             {
                 timer.Tick += (sender, args) =>
                 {
-                    foreach (var form in Application.OpenForms.Cast<Form>().Where(MessageBoxForm.IsInstanceOfType).ToList())
+                    foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
                     {
-                        texts.Add((string)MessageText.GetValue(form));
-                        form.Close();
+                        if (MessageBoxForm.IsInstanceOfType(form))
+                        {
+                            texts.Add((string)MessageText.GetValue(form));
+                            form.Close();
+                        }
+                        else if (answer != null)
+                        {
+                            answer(form);
+                        }
+                        else
+                        {
+                            form.DialogResult = DialogResult.Cancel;
+                        }
                     }
                 };
                 timer.Start();

@@ -14,14 +14,10 @@ using RalroRa.CncMetalExporter.Menu;
 
 using RalroRa.Licensing;
 using RalroRa.Utilities;
-using RalroRa.Utilities.RevitUtils;
-using RalroRa.Utilities.ImageUtilities;
 using RalroRa.Utilities.AppDomainUtils;
 
-using Ac.Gui.Utils;
 using Ac.Products.Licence;
 
-using AppCom = Ac.Revit.ApplicationCommunicationData;
 
 namespace RalroRa.CncMetalExporter.Applications
 {

@@ -44,7 +44,7 @@ namespace RalroRa.CncMetalExporter.TrussUtils
                 res = "SpecialMultitype";
             else if (CompareByLeft(trussFamilyName, CoreConst.FAMILY_TRUSSB_HipEnd))
                 res = "HipEnd";
-            else if (CompareByLeft(trussFamilyName, CoreConst.FAMILY_TRUSSB_Jack))
+            else if (CompareByLeft(trussFamilyName, CoreConst.FAMILY_TRUSSB_Jack) && !CompareByLeft(trussFamilyName, CoreConst.FAMILY_TRUSSB_F_Jack))
                 res = "Jack";
             else if (CompareByLeft(trussFamilyName, CoreConst.FAMILY_TRUSSB_MonoPitch))
                 res = "MonoPitch";

@@ -15,10 +15,10 @@ namespace Autodesk.Revit.ApplicationServices
 {
     internal static class ModelFileReader
     {
-        public static Document Read(string fileName)
+        public static Document Read(Application application, string fileName)
         {
             var root = XDocument.Load(fileName).Root;
-            var document = new Document
+            var document = new Document(application)
             {
                 PathName = System.IO.Path.GetFullPath(fileName),
                 Title = (string)root.Attribute("Title") ?? System.IO.Path.GetFileNameWithoutExtension(fileName),

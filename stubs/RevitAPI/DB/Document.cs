@@ -18,10 +18,16 @@ namespace Autodesk.Revit.DB
         private readonly Dictionary<BuiltInCategory, Category> _categories = new Dictionary<BuiltInCategory, Category>();
         private long _nextId = 1;
 
-        internal Document()
+        internal Document(ApplicationServices.Application application)
         {
+            Application = application;
             Create = new Creation.Document(this);
+            ParameterBindings = new BindingMap(this);
         }
+
+        public ApplicationServices.Application Application { get; }
+
+        public BindingMap ParameterBindings { get; }
 
         public string Title { get; internal set; } = "";
 
@@ -32,6 +38,11 @@ namespace Autodesk.Revit.DB
         public Creation.Document Create { get; }
 
         public View ActiveView { get; internal set; }
+
+        internal int OpenTransactions { get; set; }
+
+        /// <summary>Whether a transaction is open, so that the document can be changed.</summary>
+        public bool IsModifiable => OpenTransactions > 0;
 
         public ProjectInfo ProjectInformation => Elements.OfType<ProjectInfo>().FirstOrDefault();
 

@@ -37,6 +37,14 @@ namespace Autodesk.Revit.DB
 
         public ElementId GetTypeId() => TypeId;
 
+        private readonly Dictionary<System.Guid, ExtensibleStorage.Entity> _entities = new Dictionary<System.Guid, ExtensibleStorage.Entity>();
+
+        /// <summary>The element's entity of the schema; an invalid entity when it has none.</summary>
+        public ExtensibleStorage.Entity GetEntity(ExtensibleStorage.Schema schema) =>
+            _entities.TryGetValue(schema.GUID, out var entity) ? entity : new ExtensibleStorage.Entity();
+
+        public void SetEntity(ExtensibleStorage.Entity entity) => _entities[entity.Schema.GUID] = entity;
+
         /// <summary>Adds a parameter to this element; the model reader and parameter bindings use it.</summary>
         internal Parameter AddParameter(string name, StorageType storageType)
         {

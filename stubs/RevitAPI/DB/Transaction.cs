@@ -44,10 +44,16 @@ namespace Autodesk.Revit.DB
             {
                 throw new InvalidOperationException("The transaction has already been started.");
             }
+            Document.OpenTransactions++;
             return _status = TransactionStatus.Started;
         }
 
-        public TransactionStatus Commit() => Finish(TransactionStatus.Committed);
+        public TransactionStatus Commit()
+        {
+            Finish(TransactionStatus.Committed);
+            Document.Application?.OnTransactionCommitted(Document, Name);
+            return _status;
+        }
 
         public TransactionStatus RollBack() => Finish(TransactionStatus.RolledBack);
 
@@ -59,6 +65,7 @@ namespace Autodesk.Revit.DB
             {
                 throw new InvalidOperationException("The transaction has not been started.");
             }
+            Document.OpenTransactions--;
             return _status = status;
         }
 
@@ -78,6 +85,24 @@ namespace Autodesk.Revit.DB
         public IEnumerator<Element> GetEnumerator() => _elements.GetEnumerator();
 
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+    }
+}
+
+namespace Autodesk.Revit.DB.Events
+{
+    public class DocumentChangedEventArgs : EventArgs
+    {
+        private readonly string _transactionName;
+
+        internal DocumentChangedEventArgs(Document document, string transactionName)
+        {
+            Document = document;
+            _transactionName = transactionName;
+        }
+
+        public Document Document { get; }
+
+        public ICollection<string> GetTransactionNames() => new List<string> { _transactionName };
     }
 }
 

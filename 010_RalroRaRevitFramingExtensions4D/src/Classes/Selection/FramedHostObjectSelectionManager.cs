@@ -10,7 +10,7 @@ using RalroRa.Revit.FramingExtensions4D.Classes.Framing.FramingServices;
 namespace RalroRa.Revit.FramingExtensions4D.Classes.Selection
 {
     /// <summary>
-    /// The framed hosts of the selection: the selected hosts and the hosts of the selected frame members.
+    /// The framed hosts of the selection: the selected hosts, and the hosts of the selected frame members and openings.
     /// </summary>
     public static class FramedHostObjectSelectionManager
     {
@@ -85,7 +85,7 @@ namespace RalroRa.Revit.FramingExtensions4D.Classes.Selection
             foreach (var element in ids.Select(doc.GetElement).Where(e => e != null))
             {
                 var studInfo = StudInfo.GetStudInfo(element);
-                var hostElement = studInfo == null ? element : doc.GetElement(studInfo.HostUniqueId);
+                var hostElement = studInfo != null ? doc.GetElement(studInfo.HostUniqueId) : (element as FamilyInstance)?.Host ?? element;
                 if (hostElement == null || hosts.Any(h => h.DirectFrameHost.Id == hostElement.Id)
                     || string.IsNullOrEmpty(ElementUtils.ParameterUtilsAc.GetParameterValueString(hostElement, TotalFrameUtils.FramesParameterName)))
                 {

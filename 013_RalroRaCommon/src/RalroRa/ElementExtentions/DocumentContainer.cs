@@ -13,5 +13,11 @@ namespace RalroRa.ElementExtentions
         }
 
         public UIDocument UiDoc { get; }
+
+        /// <summary>
+        /// The project's file name without its extension; its title while it has no file.
+        /// </summary>
+        public string CurrentProjectFileNameWithoutExtension =>
+            string.IsNullOrEmpty(UiDoc.Document.PathName) ? UiDoc.Document.Title : System.IO.Path.GetFileNameWithoutExtension(UiDoc.Document.PathName);
     }
 }

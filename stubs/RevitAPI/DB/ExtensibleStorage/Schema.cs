@@ -81,6 +81,12 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
             return this;
         }
 
+        public FieldBuilder AddSimpleField(string fieldName, Type fieldType)
+        {
+            _fieldNames.Add(fieldName);
+            return new FieldBuilder();
+        }
+
         public FieldBuilder AddMapField(string fieldName, Type keyType, Type valueType)
         {
             _fieldNames.Add(fieldName);
