@@ -13,6 +13,7 @@ namespace RevitHost
     /// Plays Revit for the add-in (with the Revit stand-in):
     ///   RevitHost ribbon [product]                         start the add-in and print the ribbon it built
     ///   RevitHost run CommandClass model.xml [ids...]     open the model, select the ids, run the command
+    ///   RevitHost headless model.xml workdir               play Design Automation with the headless bundle
     /// </summary>
     internal static class Program
     {
@@ -27,8 +28,10 @@ namespace RevitHost
                     return Ribbon(args.Length == 2 ? (ProductType)Enum.Parse(typeof(ProductType), args[1]) : ProductType.Structure);
                 case "run" when args.Length >= 3:
                     return Run(args[1], args[2], args.Skip(3).Select(long.Parse));
+                case "headless" when args.Length == 3:
+                    return Headless(Path.GetFullPath(args[1]), args[2]);
                 default:
-                    Console.WriteLine("Usage: RevitHost ribbon [product] | run CommandClass model.xml [ids...]");
+                    Console.WriteLine("Usage: RevitHost ribbon [product] | run CommandClass model.xml [ids...] | headless model.xml workdir");
                     return 2;
             }
         }
@@ -67,6 +70,30 @@ namespace RevitHost
         {
             var image = item.LargeImage ?? item.Image;
             return $"{item.ItemText}{(image == null ? "" : $" [image {image.Width}x{image.Height}]")}{(item.GetContextualHelp() == null ? "" : $" (help {item.GetContextualHelp().HelpPath})")}";
+        }
+
+        /// <summary>
+        /// Loads the Design Automation bundle, starts it, opens the model in the working folder and raises the ready event.
+        /// </summary>
+        private static int Headless(string modelPath, string workDirectory)
+        {
+            Directory.SetCurrentDirectory(workDirectory);
+            var bundle = LoadAddIn(Path.Combine("DesignAutomation", AddInFile));
+            var application = (IExternalDBApplication)Activator.CreateInstance(bundle.GetType("RalroRa.CncMetalExporter.Applications.HeadlessStartUp"));
+            application.OnStartup(new ControlledApplication(ProductType.Revit));
+            bool succeeded;
+            try
+            {
+                succeeded = DesignAutomationFramework.DesignAutomationBridge.SetDesignAutomationReady(
+                    new DesignAutomationFramework.DesignAutomationData(new Application(), modelPath));
+            }
+            catch (Exception e)
+            {
+                Console.WriteLine($"Failed: {e.GetBaseException().Message}");
+                return 1;
+            }
+            Console.WriteLine(succeeded ? "Succeeded" : "Failed");
+            return succeeded ? 0 : 1;
         }
 
         private static int Run(string commandClass, string modelPath, IEnumerable<long> ids)

@@ -14,7 +14,7 @@ namespace RalroRa.Tests
 {
     public class CncExportTests : IDisposable
     {
-        private static readonly string House =
+        internal static readonly string House =
             "<Element Id=\"1\" Class=\"ProjectInfo\"><Parameter Name=\"Project Number\" Value=\"P-7\" /></Element>" +
             Framed(100, "Wall", "OST_Walls", "W-02", "", ("F1", "System", new[] { 101, 102, 103, 104 }), ("F2", "Virtual", new[] { 105 })) +
             FrameModels.Member(101, 100, "F1", "BottomStud", new[] { 0.0, 0, 0, 3, 0, 0 }, extra: "Mark=\"x\"").Replace("</Element>", Mark("B1") + Screws("Integer") + "</Element>") +

@@ -58,11 +58,16 @@ namespace RalroRa.Tests
     {
         public static UIApplication Open(string elements, string unitSystem = "METRIC")
         {
+            var uiApp = new UIApplication(new Autodesk.Revit.ApplicationServices.Application());
+            uiApp.Application.OpenDocumentFile(Write(elements, unitSystem));
+            return uiApp;
+        }
+
+        public static string Write(string elements, string unitSystem = "METRIC")
+        {
             var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
             File.WriteAllText(path, $"<Document Title=\"Test\" DisplayUnitSystem=\"{unitSystem}\">{elements}</Document>");
-            var uiApp = new UIApplication(new Autodesk.Revit.ApplicationServices.Application());
-            uiApp.Application.OpenDocumentFile(path);
-            return uiApp;
+            return path;
         }
     }
 }

@@ -102,7 +102,10 @@ namespace RalroRa.CncMetalExporter.Applications
             // 2.3 Configuration file
             OverwriteExporterXmlConfig(exportinput.ConfigurationName, exportinput.DefaultSeparator, exportinput.DefaultProfile, exportinput.CncCommands);
 
-            return null;
+            Revit.FramingExtensions4D.Forms.CncExporter.DataClasses.CncConfigRepositoryDummy.CncConfigsFolderPath = Path.Combine(currentDirectory, "Resources", "CNC Configurations");
+            TrussUtils.GuiUnits.UnitSystem = doc.DisplayUnitSystem;
+            new UIDocument(doc).Selection.SetElementIds(exportinput.ElementIds);
+            return new UIApplication(rvtApp);
         }
 
         private void CopyDirContents(string sourcePath, string targetPath)
@@ -163,6 +166,9 @@ namespace RalroRa.CncMetalExporter.Applications
             XElement InverseRoofCommandsElement = xmlConfiguration.Descendants("IsInverseCommandsRoof").Single();
             InverseRoofCommandsElement.Value = XmlConvert.ToString(inputSettings.InverseRoofCommands);
 
+
+            XElement AnalyzeCutsInConnectionsElement = xmlConfiguration.Descendants("AnalyzeCutsInConnections").Single();
+            AnalyzeCutsInConnectionsElement.Value = XmlConvert.ToString(inputSettings.AnalyzeCutsForInverseConnections);
 
             XElement PinnacleLabelDistanceElement = xmlConfiguration.Descendants("PinacleLabelDistance").Single();
             PinnacleLabelDistanceElement.Value = XmlConvert.ToString(inputSettings.PinnacleLabelDistance);

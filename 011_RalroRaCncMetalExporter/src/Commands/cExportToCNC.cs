@@ -100,6 +100,13 @@ namespace RalroRa.CncMetalExporter.Commands
 
             SelectionUtils.ClearSelection(uiApp.ActiveUIDocument);
             Core.ShowExportReportView(exportMessages);
+#if !DESKTOP
+            if (isAnyCncExported)
+            {
+                WriteExportElementsToFile(cncExporter);
+                ZipDir(cncExporter.DirectoryPath);
+            }
+#endif
             return !isAnyCncExported ? Result.Failed : Result.Succeeded;
         }
 

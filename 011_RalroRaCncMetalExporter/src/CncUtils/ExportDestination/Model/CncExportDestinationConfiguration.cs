@@ -1,4 +1,3 @@
-using System;
 using System.ComponentModel;
 using System.IO;
 using Autodesk.Revit.DB;
@@ -14,7 +13,7 @@ namespace RalroRa.CncUtils.ExportDestination.Model
     {
         public const string FileName = "ExportDirectoryConfiguration.xml";
 
-        [Description("The folder the CNC files are written to; empty for CNC Export in the user's documents.")]
+        [Description("The folder the CNC files are written to; empty for CNC Export beside the CNC configurations.")]
         public string ExportPath { get; set; } = "";
 
         public CommonConfiguration CommonConfiguration { get; set; } = new CommonConfiguration();
@@ -44,12 +43,12 @@ namespace RalroRa.CncUtils.ExportDestination.Model
         }
 
         /// <summary>
-        /// The export folder: the one set, else CNC Export in the user's documents.
+        /// The export folder: the one set, else CNC Export beside the CNC configurations folder.
         /// </summary>
         public string GetPath()
         {
             return string.IsNullOrWhiteSpace(ExportPath)
-                ? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "CNC Export")
+                ? Path.Combine(Path.GetDirectoryName(CncConfigRepositoryDummy.CncConfigsFolderPath), "CNC Export")
                 : ExportPath;
         }
     }
