@@ -188,22 +188,14 @@ namespace RalroRa.Tests
         [Fact]
         public void GroupsAreSyncedOnceAndTabPicturesAreLocalized()
         {
-            var appData = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", appData);
-            try
-            {
-                var syncer = new ConfigurationGroupSyncer(SmartDetailsConfigurationType.PointEndFaces);
-                syncer.SyncAvailableGroups(new ConfigurationGroup { Groups = { new ConfigurationGroupItem { ConfigurationName = "A" } } });
-                syncer.SyncAvailableGroups(new ConfigurationGroup { Groups = { new ConfigurationGroupItem { ConfigurationName = "A" }, new ConfigurationGroupItem { ConfigurationName = "B" } } });
-                syncer.SyncAvailableGroups(null);
+            Assert.NotNull(UserFolders.ApplicationData);
+            var syncer = new ConfigurationGroupSyncer(SmartDetailsConfigurationType.PointEndFaces);
+            syncer.SyncAvailableGroups(new ConfigurationGroup { Groups = { new ConfigurationGroupItem { ConfigurationName = "A" } } });
+            syncer.SyncAvailableGroups(new ConfigurationGroup { Groups = { new ConfigurationGroupItem { ConfigurationName = "A" }, new ConfigurationGroupItem { ConfigurationName = "B" } } });
+            syncer.SyncAvailableGroups(null);
 
-                Assert.Equal(new[] { "A", "B" }, ConfigurationsGroupRepository.GetRepository(SmartDetailsConfigurationType.PointEndFaces).Get().Select(g => g.ConfigurationName));
-                Assert.Empty(ConfigurationsGroupRepository.GetRepository(SmartDetailsConfigurationType.PointSideFaces).Get());
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", null);
-            }
+            Assert.Equal(new[] { "A", "B" }, ConfigurationsGroupRepository.GetRepository(SmartDetailsConfigurationType.PointEndFaces).Get().Select(g => g.ConfigurationName));
+            Assert.Empty(ConfigurationsGroupRepository.GetRepository(SmartDetailsConfigurationType.PointSideFaces).Get());
 
             var add = new WeakAction<TreeViewTabProviderWithAddRemove>(_ => { });
             var can = new WeakFunc<bool>(() => true);

@@ -232,8 +232,7 @@ namespace RalroRa.Tests
         [Fact]
         public void ConfigurationFoldersLiveUnderTheUsersApplicationData()
         {
-            var appData = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", appData);
+            var appData = UserFolders.ApplicationData;
             try
             {
                 GLOBAL_STATE.FRAME_HOST_TYPE = FrameHostType.FloorFrame;
@@ -248,7 +247,6 @@ namespace RalroRa.Tests
             finally
             {
                 GLOBAL_STATE.FRAME_HOST_TYPE = FrameHostType.WallFrame;
-                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", null);
             }
         }
 

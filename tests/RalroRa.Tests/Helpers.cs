@@ -52,6 +52,21 @@ namespace RalroRa.Tests
     }
 
     /// <summary>
+    /// The user's application data folder of the tests: a temporary folder, set once since Mono reads it once.
+    /// </summary>
+    internal static class UserFolders
+    {
+        public static readonly string ApplicationData = SetApplicationData();
+
+        private static string SetApplicationData()
+        {
+            var path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", path);
+            return path;
+        }
+    }
+
+    /// <summary>
     /// Opens models of the Revit stand-in written from element XML.
     /// </summary>
     internal static class Models
