@@ -6,14 +6,11 @@ namespace Services.Stubs
 {
     public class AnalyticsEvent
     {
-        public AnalyticsEvent(string clientId, string name, IDictionary<string, string> parameters)
+        public AnalyticsEvent(string name, IDictionary<string, string> parameters)
         {
-            ClientId = clientId;
             Name = name;
             Parameters = parameters;
         }
-
-        public string ClientId { get; }
 
         public string Name { get; }
 

@@ -142,7 +142,7 @@ namespace RalroRa.Tests
         public void PartLayerIsTheLayerThePartLiesIn()
         {
             var uiApp = Models.Open(
-                "<Element Id=\"3\" Class=\"FloorType\" Name=\"Deck\"><Layer Width=\"0.1\" Function=\"Structure\" /><Layer Width=\"0.05\" Function=\"Finish1\" /></Element>" +
+                "<Element Id=\"3\" Class=\"FloorType\" Name=\"Deck\"><Layer Width=\"0.1\" /><Layer Width=\"0.05\" /></Element>" +
                 "<Element Id=\"4\" Class=\"Floor\" Category=\"OST_Floors\" Type=\"Deck\"><Point X=\"0\" Y=\"0\" Z=\"1\" /></Element>" +
                 "<Element Id=\"5\" Class=\"Part\" Category=\"OST_Parts\" Host=\"4\"><Point X=\"2\" Y=\"2\" Z=\"1.12\" /></Element>" +
                 "<Element Id=\"6\" Class=\"Part\" Category=\"OST_Parts\" Host=\"4\"><Point X=\"2\" Y=\"2\" Z=\"3\" /></Element>");

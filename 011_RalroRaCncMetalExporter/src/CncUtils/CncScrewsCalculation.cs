@@ -18,7 +18,7 @@ namespace RalroRa.CncUtils
     /// </summary>
     public static class CncScrewsCalculation
     {
-        public const string ScrewsParameterName = "CNC Screws";
+        private const string ScrewsParameterName = "CNC Screws";
         private const double MeetingTolerance = 0.01;
 
         public static Result CalculateNumberOfScrewsForWall(UIApplication uiApp) =>

@@ -34,9 +34,7 @@ namespace Autodesk.Revit.ApplicationServices
                 if (element is HostObjAttributes hostType)
                 {
                     hostType.Layers.AddRange(node.Elements("Layer").Select(layer => new CompoundStructureLayer(
-                        double.Parse((string)layer.Attribute("Width"), CultureInfo.InvariantCulture),
-                        (MaterialFunctionAssignment)Enum.Parse(typeof(MaterialFunctionAssignment), (string)layer.Attribute("Function") ?? "Structure"),
-                        ElementId.InvalidElementId)));
+                        double.Parse((string)layer.Attribute("Width"), CultureInfo.InvariantCulture))));
                 }
                 foreach (var parameterNode in node.Elements("Parameter"))
                 {

@@ -5,8 +5,6 @@ namespace Autodesk.Revit.DB
 {
     public abstract class Curve
     {
-        public abstract bool IsBound { get; }
-
         public abstract double Length { get; }
 
         /// <summary>Index 0 is the start, 1 the end; an unbound curve has no end points.</summary>
@@ -44,8 +42,6 @@ namespace Autodesk.Revit.DB
         public XYZ Origin => _origin;
 
         public XYZ Direction { get; }
-
-        public override bool IsBound => _bound;
 
         public override double Length => _bound ? _origin.DistanceTo(_end) : double.PositiveInfinity;
 

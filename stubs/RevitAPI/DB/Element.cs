@@ -27,13 +27,7 @@ namespace Autodesk.Revit.DB
 
         internal ElementId TypeId { get; set; } = ElementId.InvalidElementId;
 
-        public bool IsValidObject => Document != null && Document.GetElement(Id) == this;
-
-        public IList<Parameter> GetOrderedParameters() => ParameterList.ToList();
-
         public Parameter LookupParameter(string name) => ParameterList.FirstOrDefault(p => p.Definition.Name == name);
-
-        public IList<Parameter> GetParameters(string name) => ParameterList.Where(p => p.Definition.Name == name).ToList();
 
         public ElementId GetTypeId() => TypeId;
 
@@ -66,7 +60,7 @@ namespace Autodesk.Revit.DB
         {
         }
 
-        public string FamilyName { get; internal set; } = "";
+        internal string FamilyName { get; set; } = "";
     }
 
     public abstract class Location

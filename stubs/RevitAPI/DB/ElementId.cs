@@ -3,7 +3,7 @@ using System;
 
 namespace Autodesk.Revit.DB
 {
-    public class ElementId : IEquatable<ElementId>, IComparable<ElementId>
+    public class ElementId : IEquatable<ElementId>
     {
         public static readonly ElementId InvalidElementId = new ElementId(-1L);
 
@@ -29,8 +29,6 @@ namespace Autodesk.Revit.DB
         public override bool Equals(object obj) => Equals(obj as ElementId);
 
         public override int GetHashCode() => Value.GetHashCode();
-
-        public int CompareTo(ElementId other) => Value.CompareTo(other?.Value ?? long.MinValue);
 
         public override string ToString() => Value.ToString();
 

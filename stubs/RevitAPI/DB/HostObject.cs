@@ -43,32 +43,14 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public enum MaterialFunctionAssignment
-    {
-        None = 0,
-        Structure = 1,
-        Substrate = 2,
-        Insulation = 3,
-        Finish1 = 4,
-        Finish2 = 5,
-        Membrane = 100,
-        StructuralDeck = 200
-    }
-
     public class CompoundStructureLayer
     {
-        public CompoundStructureLayer(double width, MaterialFunctionAssignment function, ElementId materialId)
+        internal CompoundStructureLayer(double width)
         {
             Width = width;
-            Function = function;
-            MaterialId = materialId;
         }
 
-        public double Width { get; set; }
-
-        public MaterialFunctionAssignment Function { get; set; }
-
-        public ElementId MaterialId { get; set; }
+        public double Width { get; }
     }
 
     public class CompoundStructure

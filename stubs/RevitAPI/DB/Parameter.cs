@@ -49,8 +49,6 @@ namespace Autodesk.Revit.DB
 
         public double AsDouble() => StorageType == StorageType.Double && _value != null ? (double)_value : 0;
 
-        public ElementId AsElementId() => StorageType == StorageType.ElementId ? (ElementId)_value ?? ElementId.InvalidElementId : ElementId.InvalidElementId;
-
         public string AsValueString()
         {
             switch (StorageType)
@@ -69,8 +67,6 @@ namespace Autodesk.Revit.DB
         public bool Set(int value) => SetValue(StorageType.Integer, value);
 
         public bool Set(double value) => SetValue(StorageType.Double, value);
-
-        public bool Set(ElementId value) => SetValue(StorageType.ElementId, value);
 
         private bool SetValue(StorageType storageType, object value)
         {

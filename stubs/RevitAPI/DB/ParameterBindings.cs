@@ -9,19 +9,16 @@ namespace Autodesk.Revit.DB
 {
     public class ForgeTypeId
     {
-        internal ForgeTypeId(string typeId)
+        internal ForgeTypeId()
         {
-            TypeId = typeId;
         }
-
-        public string TypeId { get; }
     }
 
     public static class SpecTypeId
     {
         public static class String
         {
-            public static ForgeTypeId Text { get; } = new ForgeTypeId("autodesk.spec:spec.string");
+            public static ForgeTypeId Text { get; } = new ForgeTypeId();
         }
     }
 
@@ -30,12 +27,9 @@ namespace Autodesk.Revit.DB
         public ExternalDefinitionCreationOptions(string name, ForgeTypeId dataType)
         {
             Name = name;
-            DataType = dataType;
         }
 
         public string Name { get; }
-
-        public ForgeTypeId DataType { get; }
     }
 
     public class DefinitionFile
@@ -47,7 +41,7 @@ namespace Autodesk.Revit.DB
         public DefinitionGroups Groups { get; } = new DefinitionGroups();
     }
 
-    public class DefinitionGroups : IEnumerable<DefinitionGroup>
+    public class DefinitionGroups
     {
         private readonly List<DefinitionGroup> _groups = new List<DefinitionGroup>();
 
@@ -59,10 +53,6 @@ namespace Autodesk.Revit.DB
             _groups.Add(group);
             return group;
         }
-
-        public IEnumerator<DefinitionGroup> GetEnumerator() => _groups.GetEnumerator();
-
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
     public class DefinitionGroup
@@ -77,7 +67,7 @@ namespace Autodesk.Revit.DB
         public Definitions Definitions { get; } = new Definitions();
     }
 
-    public class Definitions : IEnumerable<Definition>
+    public class Definitions
     {
         private readonly List<Definition> _definitions = new List<Definition>();
 
@@ -89,10 +79,6 @@ namespace Autodesk.Revit.DB
             _definitions.Add(definition);
             return definition;
         }
-
-        public IEnumerator<Definition> GetEnumerator() => _definitions.GetEnumerator();
-
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
     public class CategorySet : IEnumerable<Category>

@@ -1,7 +1,6 @@
 // Stand-in for the Revit API (not the real Autodesk assembly): transactions keep their status only; a
 // roll-back does not undo changes.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 
 namespace Autodesk.Revit.DB
@@ -78,13 +77,8 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public class ElementSet : IEnumerable<Element>
+    public class ElementSet
     {
-        private readonly List<Element> _elements = new List<Element>();
-
-        public IEnumerator<Element> GetEnumerator() => _elements.GetEnumerator();
-
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 }
 
@@ -124,10 +118,7 @@ namespace Autodesk.Revit.Attributes
     {
         public TransactionAttribute(TransactionMode mode)
         {
-            Mode = mode;
         }
-
-        public TransactionMode Mode { get; }
     }
 
     [AttributeUsage(AttributeTargets.Class)]
@@ -135,9 +126,6 @@ namespace Autodesk.Revit.Attributes
     {
         public RegenerationAttribute(RegenerationOption option)
         {
-            Option = option;
         }
-
-        public RegenerationOption Option { get; }
     }
 }

@@ -1,6 +1,5 @@
 // Stand-in for the Revit API (not the real Autodesk assembly): views, the dimensions and tags shown in them,
 // and the references a dimension measures between.
-using System.Collections;
 using System.Collections.Generic;
 
 namespace Autodesk.Revit.DB
@@ -54,16 +53,12 @@ namespace Autodesk.Revit.DB
         public ElementId ElementId { get; }
     }
 
-    public class ReferenceArray : IEnumerable<Reference>
+    public class ReferenceArray
     {
         private readonly List<Reference> _references = new List<Reference>();
 
         public int Size => _references.Count;
 
         public void Append(Reference reference) => _references.Add(reference);
-
-        public IEnumerator<Reference> GetEnumerator() => _references.GetEnumerator();
-
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 }

@@ -30,27 +30,21 @@ namespace Autodesk.Revit.DB
 
         public static XYZ operator +(XYZ a, XYZ b) => new XYZ(a.X + b.X, a.Y + b.Y, a.Z + b.Z);
         public static XYZ operator -(XYZ a, XYZ b) => new XYZ(a.X - b.X, a.Y - b.Y, a.Z - b.Z);
-        public static XYZ operator -(XYZ a) => a.Negate();
-        public static XYZ operator *(XYZ a, double f) => a.Multiply(f);
-        public static XYZ operator *(double f, XYZ a) => a.Multiply(f);
-        public static XYZ operator /(XYZ a, double f) => a.Divide(f);
+        public static XYZ operator *(XYZ a, double f) => new XYZ(a.X * f, a.Y * f, a.Z * f);
+        public static XYZ operator /(XYZ a, double f) => new XYZ(a.X / f, a.Y / f, a.Z / f);
 
-        public XYZ Add(XYZ other) => this + other;
-        public XYZ Subtract(XYZ other) => this - other;
-        public XYZ Multiply(double f) => new XYZ(X * f, Y * f, Z * f);
-        public XYZ Divide(double f) => new XYZ(X / f, Y / f, Z / f);
         public XYZ Negate() => new XYZ(-X, -Y, -Z);
 
         public double DotProduct(XYZ other) => X * other.X + Y * other.Y + Z * other.Z;
 
-        public XYZ CrossProduct(XYZ o) => new XYZ(Y * o.Z - Z * o.Y, Z * o.X - X * o.Z, X * o.Y - Y * o.X);
+        internal XYZ CrossProduct(XYZ o) => new XYZ(Y * o.Z - Z * o.Y, Z * o.X - X * o.Z, X * o.Y - Y * o.X);
 
         public double GetLength() => Math.Sqrt(DotProduct(this));
 
         public XYZ Normalize()
         {
             double length = GetLength();
-            return length < Tolerance ? Zero : Divide(length);
+            return length < Tolerance ? Zero : this / length;
         }
 
         public double DistanceTo(XYZ other) => (this - other).GetLength();

@@ -10,7 +10,7 @@ namespace RalroRa.Revit.FramingExtensions4D.Classes.DataClasses
     /// </summary>
     public class StudInfo
     {
-        public const string ParameterName = "FM StudInfo";
+        private const string ParameterName = "FM StudInfo";
 
         public string HostUniqueId { get; set; }
 

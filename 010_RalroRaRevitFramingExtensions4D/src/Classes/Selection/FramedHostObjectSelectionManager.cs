@@ -61,7 +61,7 @@ namespace RalroRa.Revit.FramingExtensions4D.Classes.Selection
         /// <summary>
         /// Whether the host (or the host a part comes from) is a wall, floor or roof as the kind says.
         /// </summary>
-        public static bool IsHostOfType(FramingHost host, FrameHostType hostType)
+        private static bool IsHostOfType(FramingHost host, FrameHostType hostType)
         {
             switch (hostType)
             {

@@ -14,7 +14,7 @@ namespace Ac.Products
     /// </summary>
     public class Package
     {
-        public const string DefinitionFileName = "PackageDefinition.xml";
+        private const string DefinitionFileName = "PackageDefinition.xml";
 
         public ProductDefinition Definition { get; private set; }
 

@@ -15,7 +15,7 @@ namespace RalroRa.Revit.FramingExtensions4D.Forms.CncExporter.DataClasses
     /// </summary>
     public class CncConfigRepositoryDummy
     {
-        public const string DefaultConfigurationFileName = "_Default_Configuration.xml";
+        private const string DefaultConfigurationFileName = "_Default_Configuration.xml";
 
         private static string _cncConfigsFolderPath;
 

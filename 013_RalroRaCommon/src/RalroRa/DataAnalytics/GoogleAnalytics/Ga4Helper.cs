@@ -9,18 +9,17 @@ namespace RalroRa.DataAnalytics.GoogleAnalytics
     public static class Ga4Helper
     {
         private static readonly List<AnalyticsEvent> Queue = new List<AnalyticsEvent>();
-        private static string _clientId = "";
         private static string _measurementId = "";
         private static string _apiSecret = "";
         private static Dictionary<string, string> _appParameters = new Dictionary<string, string>();
 
         public static void InitializeGA4Tracking(string user, string measurementId, string apiSecret, string appVersion, string appName, string appVersionRalroRa)
         {
-            _clientId = user;
             _measurementId = measurementId;
             _apiSecret = apiSecret;
             _appParameters = new Dictionary<string, string>
             {
+                ["user"] = user,
                 ["app_name"] = appName,
                 ["app_version"] = appVersion,
                 ["tool_version"] = appVersionRalroRa
@@ -37,7 +36,7 @@ namespace RalroRa.DataAnalytics.GoogleAnalytics
             };
             lock (Queue)
             {
-                Queue.Add(new AnalyticsEvent(_clientId, "command", parameters));
+                Queue.Add(new AnalyticsEvent("command", parameters));
             }
         }
 
