@@ -5,7 +5,7 @@ namespace RalroRa.CncMetalExporter.Classes
 {
     public class CNCSharedParametersCreator
     {
-        public const string CncConfigurationParameterName = "CNC Configuration";
+        private const string CncConfigurationParameterName = "CNC Configuration";
 
         public CNCSharedParametersCreator()
         {
