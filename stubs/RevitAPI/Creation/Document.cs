@@ -23,8 +23,6 @@ namespace Autodesk.Revit.Creation
             var dimension = new Dimension
             {
                 View = view,
-                Curve = line,
-                References = references,
                 DimensionType = dimensionType,
                 Value = line.Length,
                 Category = _document.GetCategory(BuiltInCategory.OST_Dimensions)

@@ -39,8 +39,6 @@ namespace Autodesk.Revit.DB
             return new Line(origin, null, direction.Normalize(), false);
         }
 
-        public XYZ Origin => _origin;
-
         public XYZ Direction { get; }
 
         public override double Length => _bound ? _origin.DistanceTo(_end) : double.PositiveInfinity;

@@ -77,23 +77,9 @@ namespace Autodesk.Revit.DB
         public CompoundStructure GetCompoundStructure() => Layers.Count == 0 ? null : new CompoundStructure(Layers);
     }
 
-    public class WallType : HostObjAttributes
-    {
-        internal WallType()
-        {
-        }
-    }
-
     public class FloorType : HostObjAttributes
     {
         internal FloorType()
-        {
-        }
-    }
-
-    public class RoofType : HostObjAttributes
-    {
-        internal RoofType()
         {
         }
     }

@@ -39,8 +39,6 @@ namespace Autodesk.Revit.DB
 
         public StorageType StorageType { get; }
 
-        public bool IsReadOnly { get; internal set; }
-
         public bool HasValue => _value != null;
 
         public string AsString() => StorageType == StorageType.String ? (string)_value : null;
@@ -70,7 +68,7 @@ namespace Autodesk.Revit.DB
 
         private bool SetValue(StorageType storageType, object value)
         {
-            if (IsReadOnly || storageType != StorageType)
+            if (storageType != StorageType)
             {
                 return false;
             }

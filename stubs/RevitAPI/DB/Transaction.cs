@@ -13,18 +13,13 @@ namespace Autodesk.Revit.DB
         Committed = 3
     }
 
-    public class Transaction : IDisposable
+    public class Transaction
     {
         private TransactionStatus _status = TransactionStatus.Uninitialized;
 
         public Transaction(Document document)
         {
             Document = document;
-        }
-
-        public Transaction(Document document, string name) : this(document)
-        {
-            Name = name;
         }
 
         public Document Document { get; }
@@ -67,14 +62,6 @@ namespace Autodesk.Revit.DB
             Document.OpenTransactions--;
             return _status = status;
         }
-
-        public void Dispose()
-        {
-            if (_status == TransactionStatus.Started)
-            {
-                RollBack();
-            }
-        }
     }
 
     public class ElementSet
@@ -104,8 +91,7 @@ namespace Autodesk.Revit.Attributes
 {
     public enum TransactionMode
     {
-        Manual = 1,
-        ReadOnly = 2
+        Manual = 1
     }
 
     public enum RegenerationOption

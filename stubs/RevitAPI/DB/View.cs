@@ -26,10 +26,6 @@ namespace Autodesk.Revit.DB
 
         public View View { get; internal set; }
 
-        public Curve Curve { get; internal set; }
-
-        public ReferenceArray References { get; internal set; }
-
         public DimensionType DimensionType { get; set; }
 
         /// <summary>The measured length in feet.</summary>

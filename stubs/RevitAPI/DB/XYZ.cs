@@ -49,9 +49,7 @@ namespace Autodesk.Revit.DB
 
         public double DistanceTo(XYZ other) => (this - other).GetLength();
 
-        public bool IsAlmostEqualTo(XYZ other) => IsAlmostEqualTo(other, Tolerance);
-
-        public bool IsAlmostEqualTo(XYZ other, double tolerance) => other != null && DistanceTo(other) <= tolerance;
+        public bool IsAlmostEqualTo(XYZ other) => other != null && DistanceTo(other) <= Tolerance;
 
         public override string ToString()
         {

@@ -174,10 +174,7 @@ namespace Autodesk.Revit.UI
 
     public enum ContextualHelpType
     {
-        None = 0,
-        Url = 1,
-        ChmFile = 2,
-        ContextId = 3
+        Url = 1
     }
 
     public class ContextualHelp
@@ -195,11 +192,8 @@ namespace Autodesk.Revit.ApplicationServices
 {
     public enum ProductType
     {
-        Unknown = 0,
         Revit = 1,
-        Architecture = 2,
         Structure = 3,
-        MEP = 4,
         BuildingMaker = 5
     }
 

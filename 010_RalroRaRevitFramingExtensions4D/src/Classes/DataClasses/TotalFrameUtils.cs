@@ -15,7 +15,7 @@ namespace RalroRa.Revit.FramingExtensions4D.Classes.DataClasses
     /// </summary>
     public static class TotalFrameUtils
     {
-        public const string FramesParameterName = "FM Frames";
+        private const string FramesParameterName = "FM Frames";
 
         /// <summary>
         /// The frames the host keeps, each with its members found in the document.
@@ -37,6 +37,14 @@ namespace RalroRa.Revit.FramingExtensions4D.Classes.DataClasses
                     .ToList();
             }
             return frames;
+        }
+
+        /// <summary>
+        /// Whether the element keeps frames.
+        /// </summary>
+        public static bool IsFramed(Element element)
+        {
+            return !string.IsNullOrEmpty(ParameterUtilsAc.GetParameterValueString(element, FramesParameterName));
         }
 
         /// <summary>

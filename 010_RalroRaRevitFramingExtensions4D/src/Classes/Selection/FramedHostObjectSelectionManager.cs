@@ -86,8 +86,7 @@ namespace RalroRa.Revit.FramingExtensions4D.Classes.Selection
             {
                 var studInfo = StudInfo.GetStudInfo(element);
                 var hostElement = studInfo != null ? doc.GetElement(studInfo.HostUniqueId) : (element as FamilyInstance)?.Host ?? element;
-                if (hostElement == null || hosts.Any(h => h.DirectFrameHost.Id == hostElement.Id)
-                    || string.IsNullOrEmpty(ElementUtils.ParameterUtilsAc.GetParameterValueString(hostElement, TotalFrameUtils.FramesParameterName)))
+                if (hostElement == null || hosts.Any(h => h.DirectFrameHost.Id == hostElement.Id) || !TotalFrameUtils.IsFramed(hostElement))
                 {
                     continue;
                 }

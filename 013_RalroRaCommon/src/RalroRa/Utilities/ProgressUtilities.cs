@@ -8,19 +8,16 @@ namespace RalroRa.Utilities
     public static class ProgressUtilities
     {
         /// <summary>
-        /// Shows the progress with the title, unless it is shown already and <paramref name="forceShow"/> is not set;
-        /// with <paramref name="sendClosingMsg"/> the title is written again when the progress is hidden.
+        /// Shows the progress with the title, unless it is shown already and <paramref name="forceShow"/> is not set.
+        /// The console progress sends no closing message, whatever <paramref name="sendClosingMsg"/> asks.
         /// </summary>
         public static void ShowProgress(string title, bool forceShow = false, bool sendClosingMsg = true)
         {
             if (!Progress.IsShown || forceShow)
             {
                 Progress.Show(title);
-                _closingMessage = sendClosingMsg ? title : null;
             }
         }
-
-        private static string _closingMessage;
 
         public static void SetStatus(string status)
         {
@@ -32,11 +29,6 @@ namespace RalroRa.Utilities
         /// </summary>
         public static void Hide(bool clearStatus = false)
         {
-            if (Progress.IsShown && _closingMessage != null)
-            {
-                Progress.SetStatus(_closingMessage);
-            }
-            _closingMessage = null;
             Progress.Hide(clearStatus);
         }
     }

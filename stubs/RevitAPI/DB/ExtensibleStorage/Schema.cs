@@ -7,27 +7,22 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
 {
     public enum AccessLevel
     {
-        Public = 1,
-        Vendor = 2,
-        Application = 3
+        Public = 1
     }
 
     public class Schema
     {
         private static readonly Dictionary<Guid, Schema> Registered = new Dictionary<Guid, Schema>();
 
-        internal Schema(Guid guid, string schemaName, IList<string> fieldNames)
+        internal Schema(Guid guid, string schemaName)
         {
             GUID = guid;
             SchemaName = schemaName;
-            FieldNames = fieldNames;
         }
 
         public Guid GUID { get; }
 
         public string SchemaName { get; }
-
-        internal IList<string> FieldNames { get; }
 
         public static Schema Lookup(Guid guid)
         {
@@ -59,7 +54,6 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
     public class SchemaBuilder
     {
         private readonly Guid _guid;
-        private readonly List<string> _fieldNames = new List<string>();
         private string _schemaName;
 
         public SchemaBuilder(Guid guid)
@@ -81,18 +75,10 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
             return this;
         }
 
-        public FieldBuilder AddSimpleField(string fieldName, Type fieldType)
-        {
-            _fieldNames.Add(fieldName);
-            return new FieldBuilder();
-        }
+        public FieldBuilder AddSimpleField(string fieldName, Type fieldType) => new FieldBuilder();
 
-        public FieldBuilder AddMapField(string fieldName, Type keyType, Type valueType)
-        {
-            _fieldNames.Add(fieldName);
-            return new FieldBuilder();
-        }
+        public FieldBuilder AddMapField(string fieldName, Type keyType, Type valueType) => new FieldBuilder();
 
-        public Schema Finish() => Schema.Register(new Schema(_guid, _schemaName, _fieldNames));
+        public Schema Finish() => Schema.Register(new Schema(_guid, _schemaName));
     }
 }

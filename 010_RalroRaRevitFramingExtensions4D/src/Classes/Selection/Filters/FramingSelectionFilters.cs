@@ -24,7 +24,7 @@ namespace RalroRa.Revit.FramingExtensions4D.Classes.Selection.Filters
     {
         public bool AllowElement(Element elem)
         {
-            return elem is Part && !string.IsNullOrEmpty(ElementUtils.ParameterUtilsAc.GetParameterValueString(elem, DataClasses.TotalFrameUtils.FramesParameterName));
+            return elem is Part && DataClasses.TotalFrameUtils.IsFramed(elem);
         }
 
         public bool AllowReference(Reference reference, XYZ position) => false;

@@ -1,6 +1,5 @@
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI.Selection;
-using RalroRa.ElementUtils;
 using RalroRa.Revit.FramingExtensions4D.Classes.DataClasses;
 
 namespace RalroRa.Revit.FramingExtensions4D.Classes.Selection.FrameHost
@@ -19,7 +18,7 @@ namespace RalroRa.Revit.FramingExtensions4D.Classes.Selection.FrameHost
     {
         public bool AllowElement(Element elem)
         {
-            return elem is HostObject && !string.IsNullOrEmpty(ParameterUtilsAc.GetParameterValueString(elem, TotalFrameUtils.FramesParameterName));
+            return elem is HostObject && TotalFrameUtils.IsFramed(elem);
         }
 
         public bool AllowReference(Reference reference, XYZ position) => false;

@@ -1,6 +1,7 @@
 using System.ComponentModel;
 using System.IO;
 using Autodesk.Revit.DB;
+using RalroRa.Revit.FramingExtensions4D.Classes.Framing.FramingServices;
 using RalroRa.Revit.FramingExtensions4D.Forms.CncExporter.DataClasses;
 using RalroRa.Utilities.SerializationUtils;
 
@@ -81,10 +82,7 @@ namespace RalroRa.CncUtils.ExportDestination.Model
 
         private static bool ByHost(Element host, bool wall, bool floor, bool roof)
         {
-            if (host is Part part)
-            {
-                host = part.Document.GetElement(System.Linq.Enumerable.First(part.GetSourceElementIds()).HostElementId) ?? host;
-            }
+            host = new FramingHost(host).ParentHost;
             return host is Wall ? wall : host is Floor ? floor : host is RoofBase && roof;
         }
     }
