@@ -139,15 +139,26 @@ namespace RalroRa.Tests
         {
             var uiApp = OpenHouse(103, 400);
             var doc = uiApp.ActiveUIDocument.Document;
+            var statuses = new List<string>();
+            Func<UIApplication, Result> Counting(Func<UIApplication, Result> count) => app =>
+            {
+                var result = count(app);
+                statuses.Add(Progress.Status);
+                return result;
+            };
+            Result wall = Result.Failed, truss = Result.Failed;
 
-            Assert.Equal(Result.Succeeded, CncScrewsCalculation.CalculateNumberOfScrewsForWall(uiApp));
-            var wallStatus = Progress.Status;
-            Assert.Equal(Result.Succeeded, CncScrewsCalculation.CalculateNumberOfScrewsForTruss(uiApp));
+            var shown = MessageBoxes.Run(() =>
+            {
+                wall = CncMetalExporterStartTests.RunProtected(uiApp, Counting(CncScrewsCalculation.CalculateNumberOfScrewsForWall), "cCalulateCNCSrewsWall");
+                truss = CncMetalExporterStartTests.RunProtected(uiApp, Counting(CncScrewsCalculation.CalculateNumberOfScrewsForTruss), "cCalulateCNCSrewsTruss");
+            });
 
-            Assert.Equal("Calulating CNC screws for Wall... 4", wallStatus);
+            Assert.Empty(shown);
+            Assert.Equal((Result.Succeeded, Result.Succeeded), (wall, truss));
+            Assert.Equal(new[] { "Calulating CNC screws for Wall... 4", "Calulating CNC screws for Truss... 6" }, statuses);
             Assert.Equal(2, doc.GetElement(new ElementId(101)).LookupParameter("CNC Screws").AsInteger());
             Assert.Equal("2", doc.GetElement(new ElementId(102)).LookupParameter("CNC Screws").AsString());
-            Assert.Equal("Calulating CNC screws for Truss... 6", Progress.Status);
             Assert.Equal(3, doc.GetElement(new ElementId(404)).LookupParameter("CNC Screws").AsInteger());
         }
 

@@ -166,6 +166,20 @@ namespace RalroRa.Tests
         }
 
         [Fact]
+        public void MainFrameLinesFollowAWallAlongYWhateverTheirXNoise()
+        {
+            var studs = new[] { (Id: 10, Y: 9.0, X: 0.0), (Id: 11, Y: 2.0, X: 1e-9), (Id: 12, Y: 4.0, X: 2e-9), (Id: 13, Y: 6.0, X: 3e-9) };
+            var doc = Models.Open(FrameModels.Host(1, "Wall", "OST_Walls", "", ("F1", "System", studs.Select(s => s.Id).ToArray()))
+                    .Replace("<Parameter", "<Line X0=\"0\" Y0=\"0\" Z0=\"0\" X1=\"0\" Y1=\"10\" Z1=\"0\" /><Parameter") +
+                string.Concat(studs.Select(s => FrameModels.Member(s.Id, 1, "F1", "VerticalStud", new[] { s.X, s.Y, 0, s.X, s.Y, 8 })))).ActiveUIDocument.Document;
+            var frame = ExtractFrameRelatedDataFromElement.GetFrameFromStud(Get(doc, 10), null);
+
+            var lines = new VerticalFreeNoggingCalculator(frame.FramingHost, frame).GetMainFrameLines(true);
+
+            Assert.Equal(new[] { "uid-11", "uid-12", "uid-13", "uid-10" }, lines.Select(l => l.SegmentBeamUID));
+        }
+
+        [Fact]
         public void BuildInPlaceIsClearedOnTheListedKindsOnly()
         {
             var (_, doc, frame) = OpenWall();

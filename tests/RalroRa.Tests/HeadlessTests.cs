@@ -18,7 +18,7 @@ namespace RalroRa.Tests
 
         /// <summary>
         /// Plays Design Automation in a new working folder holding the input (if any): starts the bundle, opens the model
-        /// and raises the ready event.
+        /// and raises the ready event; a message box the run shows is closed.
         /// </summary>
         private static (bool Succeeded, string Folder) RunHeadless(string input)
         {
@@ -33,8 +33,13 @@ namespace RalroRa.Tests
             Directory.SetCurrentDirectory(folder);
             try
             {
-                new HeadlessStartUp().OnStartup(new ControlledApplication(ProductType.Revit));
-                return (DesignAutomationBridge.SetDesignAutomationReady(new DesignAutomationData(new Application(), model)), folder);
+                var succeeded = false;
+                MessageBoxes.Run(() =>
+                {
+                    new HeadlessStartUp().OnStartup(new ControlledApplication(ProductType.Revit));
+                    succeeded = DesignAutomationBridge.SetDesignAutomationReady(new DesignAutomationData(new Application(), model));
+                });
+                return (succeeded, folder);
             }
             finally
             {

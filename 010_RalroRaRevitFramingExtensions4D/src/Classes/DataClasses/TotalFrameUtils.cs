@@ -68,7 +68,8 @@ namespace RalroRa.Revit.FramingExtensions4D.Classes.DataClasses
         /// </summary>
         /// <param name="studTypes">The kinds of member taken; null for all.</param>
         /// <param name="settings">Whether members built in place are left out.</param>
-        /// <param name="orderByPosition">Whether the lines are ordered by their start points (X, then Y).</param>
+        /// <param name="orderByPosition">Whether the lines are ordered by their start points along the host's location line
+        /// (X, then Y, for a host without one).</param>
         public static List<LineBeamAndSegmentUID> GetVerticalLinesAndBeams(TotalFrame frame, Document doc, List<StudType> studTypes,
             VerticalFreeNoggingSettings settings, bool orderByPosition)
         {
@@ -87,8 +88,9 @@ namespace RalroRa.Revit.FramingExtensions4D.Classes.DataClasses
                 }
                 lines.Add(new LineBeamAndSegmentUID(line, frame.Id, beam, member.StudInfo.StudType));
             }
+            var alongHost = ((frame.FramingHost?.ParentHost.Location as LocationCurve)?.Curve as Line)?.Direction ?? XYZ.BasisX;
             return orderByPosition
-                ? lines.OrderBy(l => l.SegmentLine.GetEndPoint(0).X).ThenBy(l => l.SegmentLine.GetEndPoint(0).Y).ToList()
+                ? lines.OrderBy(l => l.SegmentLine.GetEndPoint(0).DotProduct(alongHost)).ThenBy(l => l.SegmentLine.GetEndPoint(0).Y).ToList()
                 : lines;
         }
     }
