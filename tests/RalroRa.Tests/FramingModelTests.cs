@@ -250,6 +250,7 @@ namespace RalroRa.Tests
             try
             {
                 GLOBAL_STATE.FRAME_HOST_TYPE = FrameHostType.FloorFrame;
+                FramingConfigurationPathConfigUtils.SetPath(FramingConfigurationPathConfigUtils.GetPathSettingsOld(), null);
                 Assert.True(ConfigurationRepositoryPathUtils.CreateDefaultConfigurationFilesLocationUserSettingsPathXml(appData));
                 var common = ConfigurationRepositoryPathUtils.GetPathToCommonToolFolderNotChanging();
 
