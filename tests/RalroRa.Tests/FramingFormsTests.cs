@@ -75,6 +75,7 @@ namespace RalroRa.Tests
             Assert.Equal("FloorWallFraming_Top_Plate", Preview(ConfigurationType.Wood, "WallFraming", StudType.TopStud));
             Assert.Equal("LogWindowFraming_Sill", Preview(ConfigurationType.Siding, "OpeningFraming", StudType.SillStud));
             Assert.Equal("LogOpeningFrame", Preview(ConfigurationType.WoodLog, "Ridge", StudType.KingStud));
+            Assert.Equal("FloorOpeningFrame", Preview(ConfigurationType.Wood, "WindowFraming", StudType.VerticalStud));
             Assert.Equal("VerticalSidingNogging2", Preview(ConfigurationType.VerticalSiding, "Nogging2", StudType.NoggingStud));
             Assert.Equal("WallFraming_Bottom_Plate_Cut", Preview(ConfigurationType.System, "Bottom_Plate_Cut", StudType.BottomStud));
         }

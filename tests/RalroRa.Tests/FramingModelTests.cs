@@ -86,8 +86,8 @@ namespace RalroRa.Tests
             setter.NextIsPerpendicularSetCurrent(sloped, flat);
             setter.NextIsPerpendicularSetCurrent(flat, sloped);
 
-            Assert.Equal((true, false, false, true), (sloped.IsEndLeft, sloped.IsTConnectionStart, sloped.IsEndRight, sloped.IsTConnectionEnd));
-            Assert.Equal((false, true, true, false), (flat.IsEndLeft, flat.IsTConnectionStart, flat.IsEndRight, flat.IsTConnectionEnd));
+            Assert.Equal((true, false, true, false), (sloped.IsEndLeft, sloped.IsTConnectionStart, sloped.IsEndRight, sloped.IsTConnectionEnd));
+            Assert.Equal((false, true, false, true), (flat.IsEndLeft, flat.IsTConnectionStart, flat.IsEndRight, flat.IsTConnectionEnd));
             Assert.True(new LeftRightManager(0, 1).IsTopOrBottomSegmentSingleOne());
             Assert.False(new LeftRightManager(1, 1).IsTopOrBottomSegmentSingleOne());
         }

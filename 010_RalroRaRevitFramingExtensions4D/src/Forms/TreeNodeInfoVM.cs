@@ -96,7 +96,7 @@ namespace RalroRa.Revit.FramingExtensions4D.Forms
             }
 
             _sas.VisibilityMainElement.PropertyChanged += _sas.VisibilityMainElement.SettingsChangeed;
-            _sas.VisibilityMainElement.PropertyChanged += _sas.VisibilityMainElement.SettingsChangeed;
+            _sas.VisibilityMainElement.PropertyChanged += SettingsChangeed;
             _sas.MainElementSplitOnEquality.PropertyChanged += SettingsChangeed;
             // Only the items in the list at this point are subscribed. Items added later do not
             // trigger a refresh.

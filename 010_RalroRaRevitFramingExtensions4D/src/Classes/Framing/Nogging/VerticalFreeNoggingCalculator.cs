@@ -36,10 +36,12 @@ namespace RalroRa.Revit.FramingExtensions4D.Classes.Framing.Nogging
                     if (settings != null)
                     {
                         var verticalNogSett = settings.Settings;
+                        var dontTakeBuildInPlace = verticalNogSett.OpeningSettings.DontTakeBuildInPlace;
                         verticalNogSett.OpeningSettings.DontTakeBuildInPlace = false;
                         lines = DataClasses.TotalFrameUtils.GetVerticalLinesAndBeams(
                             frame, this._frameHost.Document
                             , null, verticalNogSett, true);
+                        verticalNogSett.OpeningSettings.DontTakeBuildInPlace = dontTakeBuildInPlace;
                     }
                 }
             }

@@ -36,8 +36,10 @@ namespace RalroRa.Revit.FramingExtensions4D.Classes.Framing.FramingServices.Appl
 
                         RunUpdate();
                     }
-                    catch
+                    catch (Exception e)
                     {
+                        Progress.Hide();
+                        Ac.Gui.Forms.ExceptionHandler.Show(e);
                     }
                 });
         }
@@ -51,7 +53,7 @@ namespace RalroRa.Revit.FramingExtensions4D.Classes.Framing.FramingServices.Appl
                     return;
                 }
                 // Refreshes the window's frame model from the document before the window is hidden
-                // for the run; it is shown again only after RunUpdate returns.
+                // for the run; it is shown again once the run has ended, whether it succeeded or not.
                 _window?.WPF?.UpdateTotalFrameModel(_uiDoc.Document);
                 ((Window)_window)?.Hide();
                 try
@@ -60,11 +62,16 @@ namespace RalroRa.Revit.FramingExtensions4D.Classes.Framing.FramingServices.Appl
                         ?.Invoke(() =>
                         {
                             RunUpdate();
-                            ((Window)_window).Show();
                         });
                 }
-                catch
+                catch (Exception e)
                 {
+                    Progress.Hide();
+                    Ac.Gui.Forms.ExceptionHandler.Show(e);
+                }
+                finally
+                {
+                    ((Window)_window)?.Show();
                 }
             }
             catch
