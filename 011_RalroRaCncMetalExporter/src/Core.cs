@@ -108,6 +108,7 @@ namespace RalroRa.CncMetalExporter
 				{
 					transaction.RollBack();
 				}
+				Result = Result.Failed;
 				System.Windows.Forms.MessageBox.Show(e.ToString(), ConfigAppDomain.GetComponentName(), MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 			
@@ -134,7 +135,10 @@ namespace RalroRa.CncMetalExporter
 				foreach (var libraryFile in libraryFolder.GetFiles())
 				{
 					var destFilePath = Path.Combine(cncFolderPath, libraryFile.Name);
-					libraryFile.CopyTo(destFilePath);
+					if (!File.Exists(destFilePath))
+					{
+						libraryFile.CopyTo(destFilePath);
+					}
 				}
 			}
 			catch

@@ -32,6 +32,7 @@ namespace RalroRa.Tests
 
         private readonly string _folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
         private readonly string _export;
+        private readonly string _workingDirectory = Directory.GetCurrentDirectory();
 
         public CncExportTests()
         {
@@ -46,11 +47,14 @@ namespace RalroRa.Tests
             EditDestination("<ExportPath></ExportPath>", $"<ExportPath>{_export}</ExportPath>");
             EditDestination("<IsInverseLabels>false", "<IsInverseLabels>true");
             CncConfigRepositoryDummy.CncConfigsFolderPath = _folder;
+            // The bundle leaves its results in the working folder, which Design Automation gives each run.
+            Directory.SetCurrentDirectory(_folder);
         }
 
         public void Dispose()
         {
             CncConfigRepositoryDummy.CncConfigsFolderPath = null;
+            Directory.SetCurrentDirectory(_workingDirectory);
         }
 
         private static string Mark(string mark) => $"<Parameter Name=\"Mark\" Value=\"{mark}\" />";
@@ -127,7 +131,7 @@ namespace RalroRa.Tests
         {
             var shown = new List<string>();
             Assert.Equal(Result.Failed, Export(OpenHouse(), shown));
-            File.Delete(Path.Combine(_folder, "_Default_Configuration.xml"));
+            File.WriteAllText(Path.Combine(_folder, "_Default_Configuration.xml"), "<DefaultConfiguration><ConfigurationName>Gone</ConfigurationName></DefaultConfiguration>");
             Assert.Equal(Result.Failed, Export(OpenHouse(100), shown));
 
             Assert.Equal(new[] { "Wasn't able to find appropriate file for CNC export!" }, shown);

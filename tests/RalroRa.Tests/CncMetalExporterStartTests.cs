@@ -119,8 +119,16 @@ namespace RalroRa.Tests
             {
                 RunProtected(uiApp, app => { modifiable = app.ActiveUIDocument.Document.IsModifiable; return Result.Succeeded; }, "cExportToCNC");
                 RunProtected(uiApp, app => Result.Failed, "cSetDefaultCNC");
-                var shown = MessageBoxes.Run(() => RunProtected(uiApp, app => throw new InvalidOperationException("boom"), "cExportDirectoryConfiguration"));
+                var thrown = Result.Succeeded;
+                var shown = MessageBoxes.Run(() => thrown = RunProtected(uiApp, app => throw new InvalidOperationException("boom"), "cExportDirectoryConfiguration"));
                 Assert.Contains("boom", Assert.Single(shown));
+                Assert.Equal(Result.Failed, thrown);
+                foreach (var file in Directory.GetFiles(configurations))
+                {
+                    File.Delete(file);
+                    RunProtected(uiApp, app => Result.Failed, "cSetDefaultCNC");
+                    Assert.True(File.Exists(file), file);
+                }
             }
             finally
             {

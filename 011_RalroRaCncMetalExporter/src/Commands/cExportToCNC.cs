@@ -157,8 +157,9 @@ namespace RalroRa.CncMetalExporter.Commands
                 }
             }
 
-            catch
+            catch (Exception e)
             {
+                exportMessages.Add(new SimpleReportItemViewModel("", e.Message, ""));
             }
             finally
             {
@@ -204,8 +205,9 @@ namespace RalroRa.CncMetalExporter.Commands
                     }
                 }
             }
-            catch
+            catch (Exception e)
             {
+                exportMessages.Add(new SimpleReportItemViewModel("", e.Message, ""));
             }
             finally
             {

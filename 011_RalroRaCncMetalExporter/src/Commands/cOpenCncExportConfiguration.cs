@@ -48,8 +48,10 @@ namespace RalroRa.CncMetalExporter.Commands
                     MessageBoxUtilities.ShowMessage1(Ac.Mui.Localization.GetString("messageProjectInformationIsNotAvailable"), MessageBoxIcon.Error, true);
                 }
             }
-            catch
+            catch (System.Exception e)
             {
+                MessageBoxUtilities.ShowMessage1(e.Message, MessageBoxIcon.Error, true);
+                return Result.Failed;
             }
 
             return Result.Succeeded;
