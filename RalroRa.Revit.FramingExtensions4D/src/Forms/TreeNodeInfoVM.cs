@@ -104,94 +104,72 @@ namespace RalroRa.Revit.FramingExtensions4D.Forms
             _sas.DimesnionPrioritys.NotePositioningSettings.PropertyChanged += SettingsChangeed;
             // Builds the tree and runs one refresh so the images match the loaded settings before
             // the first change.
-            TestInit();
+            BuildTree();
         }
 
         /// <summary>
         /// Nodes appear in the order they are added: main geometry, smart dimensions, priority,
         /// note positioning.
         /// </summary>
-        void TestInit()
+        void BuildTree()
         {
-            CommonDimensioningInViewTabProvider CommonDimensioningInViewTabProvider = new CommonDimensioningInViewTabProvider();
-            DimensioningRulesTabProvider DimensioningRulesTabProvider = new DimensioningRulesTabProvider();
-            NonStandartCutsTabProvider NonStandartCutsTabProvider = new NonStandartCutsTabProvider();
-            StandartCutsTabProvider StandartCutsTabProvider = new StandartCutsTabProvider();
-            OpeningsTabProvider OpeningsTabProvider = new OpeningsTabProvider();
-            MeSlitOnEqualityTabProvider MeSlitOnEqualityTabProvider = new MeSlitOnEqualityTabProvider();
-
-
-            SmartDimensioningTabProvider SmartDimensioningTabProvider = new SmartDimensioningTabProvider();
-
-
-
-
-
-
             // Six tabs share this node. Each provider computes its own images in RefreshTabImages.
-            TreeViewNodeProvider te = new TreeViewNodeProvider("Main Element Geometry", new ObservableCollectionEx<ITreeViewTabProvider>() {
-            CommonDimensioningInViewTabProvider,
-            DimensioningRulesTabProvider,
-            NonStandartCutsTabProvider,
-            StandartCutsTabProvider,
-            OpeningsTabProvider,
-            MeSlitOnEqualityTabProvider
+            TreeViewNodeProvider mainGeometryNode = new TreeViewNodeProvider("Main Element Geometry", new ObservableCollectionEx<ITreeViewTabProvider>() {
+            new CommonDimensioningInViewTabProvider(),
+            new DimensioningRulesTabProvider(),
+            new NonStandartCutsTabProvider(),
+            new StandartCutsTabProvider(),
+            new OpeningsTabProvider(),
+            new MeSlitOnEqualityTabProvider()
             },
             "MainElementGeometry");
 
             // A pack URI to a resource compiled into the RalroRa.Revit.FramingExtensions4D
             // assembly. Renaming that assembly or moving the file breaks the lookup.
-            te.ImageResourceName = @"pack://application:,,,/RalroRa.Revit.FramingExtensions4D;component\Forms\Resources\Images\SM\Tree\MainGeometry.png";
+            mainGeometryNode.ImageResourceName = @"pack://application:,,,/RalroRa.Revit.FramingExtensions4D;component\Forms\Resources\Images\SM\Tree\MainGeometry.png";
 
-            TreeViewNodeProvider te1 = new TreeViewNodeProvider("Smart Dimensions", new ObservableCollectionEx<ITreeViewTabProvider>() {
-            SmartDimensioningTabProvider
+            TreeViewNodeProvider smartDimensionsNode = new TreeViewNodeProvider("Smart Dimensions", new ObservableCollectionEx<ITreeViewTabProvider>() {
+            new SmartDimensioningTabProvider()
             },
             "SmartDimensions");
 
 
-            te1.ImageResourceName = @"pack://application:,,,/RalroRa.Revit.FramingExtensions4D;component\Forms\Resources\Images\SM\Tree\SmartDimensions.png";
+            smartDimensionsNode.ImageResourceName = @"pack://application:,,,/RalroRa.Revit.FramingExtensions4D;component\Forms\Resources\Images\SM\Tree\SmartDimensions.png";
 
 
-            TreeNodes.Add(te);
-            TreeNodes.Add(te1);
-
-
-
-
-
-            DimensionPriorityTabProvider DimensionPriorityTabProvider = new DimensionPriorityTabProvider();
+            TreeNodes.Add(mainGeometryNode);
+            TreeNodes.Add(smartDimensionsNode);
 
 
 
-            TreeViewNodeProvider te2 = new TreeViewNodeProvider("Dimensioning Priority & Notes",
+
+
+            TreeViewNodeProvider priorityNode = new TreeViewNodeProvider("Dimensioning Priority & Notes",
                 new ObservableCollectionEx<ITreeViewTabProvider>()
                 {
-            DimensionPriorityTabProvider
+            new DimensionPriorityTabProvider()
                 },
         "DimPriority");
 
 
-            te2.ImageResourceName = @"pack://application:,,,/RalroRa.Revit.FramingExtensions4D;component\Forms\Resources\Images\SM\Tree\DimensioningPriority.png";
+            priorityNode.ImageResourceName = @"pack://application:,,,/RalroRa.Revit.FramingExtensions4D;component\Forms\Resources\Images\SM\Tree\DimensioningPriority.png";
 
 
-            TreeNodes.Add(te2);
+            TreeNodes.Add(priorityNode);
 
 
-            NotePositioningTabProvider NotePositioningTabProvider = new NotePositioningTabProvider();
-
-
-            TreeViewNodeProvider nn = new TreeViewNodeProvider("Note Positioning",
+            TreeViewNodeProvider notePositioningNode = new TreeViewNodeProvider("Note Positioning",
 new ObservableCollectionEx<ITreeViewTabProvider>()
 {
-            NotePositioningTabProvider
+            new NotePositioningTabProvider()
 },
 "DimPriority");
 
 
-            nn.ImageResourceName = @"pack://application:,,,/RalroRa.Revit.FramingExtensions4D;component\Forms\Resources\Images\SM\Tree\NotePositioning.png";
+            notePositioningNode.ImageResourceName = @"pack://application:,,,/RalroRa.Revit.FramingExtensions4D;component\Forms\Resources\Images\SM\Tree\NotePositioning.png";
 
 
-            TreeNodes.Add(nn);
+            TreeNodes.Add(notePositioningNode);
 
 
             
@@ -213,16 +191,16 @@ new ObservableCollectionEx<ITreeViewTabProvider>()
             {
                 // The cast throws if a node is of another type. The outer catch then ends the
                 // loop, and later nodes are not refreshed on that pass.
-                foreach (TreeViewNodeProvider item in TreeNodes)
+                foreach (TreeViewNodeProvider node in TreeNodes)
                 {
-                    foreach (ITreeViewTabProvider item2 in item.TabsProvider)
+                    foreach (ITreeViewTabProvider tabProvider in node.TabsProvider)
                     {
                         try
                         {
                             // The method must take one parameter that accepts SAS. If the name is
                             // overloaded, GetMethod throws AmbiguousMatchException, and the inner
                             // catch skips only that provider.
-                            item2.GetType().GetMethod("RefreshTabImages")?.Invoke(item2, new object[] { SAS });
+                            tabProvider.GetType().GetMethod("RefreshTabImages")?.Invoke(tabProvider, new object[] { SAS });
                         }
                         catch
                         {
