@@ -230,10 +230,10 @@ namespace RalroRa.Revit.FramingExtensions4D.Forms
                 // gives ...\Tree\FloorFrame\Noging.png and
                 // ...\Tree\FloorFrame\ContinuousNoging.png. Renaming a FrameHostType member
                 // changes these paths.
-                string pFix = ft.ToString();
-                _nogging.ResourceImage = "pack://application:,,,/RalroRa.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + pFix +  "\\Noging.png";
+                string hostFolder = ft.ToString();
+                _nogging.ResourceImage = "pack://application:,,,/RalroRa.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + hostFolder +  "\\Noging.png";
 
-                _nogging2.ResourceImage = "pack://application:,,,/RalroRa.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + pFix + "\\ContinuousNoging.png";
+                _nogging2.ResourceImage = "pack://application:,,,/RalroRa.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\" + hostFolder + "\\ContinuousNoging.png";
             }
         }
 
@@ -1163,14 +1163,14 @@ namespace RalroRa.Revit.FramingExtensions4D.Forms
                                     {
                                         string tabName = GetTabName(Ct, t.TAG, t.GroupName, t.StudsType, mt);
 
-                                        if (t is NoggingInfoVM NoggingInfoVM)
+                                        if (t is NoggingInfoVM noggingInfo)
                                         {
-                                            t.DisplayName = tabName + NoggingInfoVM.GetRomanNumberFromIndexSkipFirst(NoggingInfoVM.Index);
+                                            t.DisplayName = tabName + NoggingInfoVM.GetRomanNumberFromIndexSkipFirst(noggingInfo.Index);
                                         }
                                         else
-                                            if (t is Classes.DataClasses.DefaultConfig.ViewModel.Noggings.NoggingBlockVm noggingInfoVM)
+                                            if (t is Classes.DataClasses.DefaultConfig.ViewModel.Noggings.NoggingBlockVm noggingBlock)
                                         {
-                                            t.DisplayName = tabName + noggingInfoVM.GetIndexString();
+                                            t.DisplayName = tabName + noggingBlock.GetIndexString();
                                         }
                                         else
                                         {
@@ -1186,9 +1186,9 @@ namespace RalroRa.Revit.FramingExtensions4D.Forms
                                     {
                                         try
                                         {
-                                            foreach (var item3 in doubleTabOpeningRuleParameterProviderBase.RuleParameters)
+                                            foreach (var ruleParameter in doubleTabOpeningRuleParameterProviderBase.RuleParameters)
                                             {
-                                                ObservableCollectionEx<IRuleParameterExtendedProvider> helperNoggingCollection = item3.ValueObject as ObservableCollectionEx<IRuleParameterExtendedProvider>;
+                                                ObservableCollectionEx<IRuleParameterExtendedProvider> helperNoggingCollection = ruleParameter.ValueObject as ObservableCollectionEx<IRuleParameterExtendedProvider>;
                                                 if (helperNoggingCollection != null)
                                                 {
                                                     foreach (var itemHelperNoggingInfoVM in helperNoggingCollection)
@@ -1209,20 +1209,20 @@ namespace RalroRa.Revit.FramingExtensions4D.Forms
                                                         {
                                                             continue;
                                                         }
-                                                        string tabNameb = GetTabName(Ct, itemHelperNoggingInfoVM.TAG, itemHelperNoggingInfoVM.GroupName, itemHelperNoggingInfoVM.StudsType, mt);
+                                                        string helperTabName = GetTabName(Ct, itemHelperNoggingInfoVM.TAG, itemHelperNoggingInfoVM.GroupName, itemHelperNoggingInfoVM.StudsType, mt);
 
-                                                        if (itemHelperNoggingInfoVM is NoggingInfoVM noggingInfoVMb)
+                                                        if (itemHelperNoggingInfoVM is NoggingInfoVM helperNoggingInfo)
                                                         {
-                                                            itemHelperNoggingInfoVM.DisplayName = tabNameb + NoggingInfoVM.GetRomanNumberFromIndexSkipFirst(noggingInfoVMb.Index);
+                                                            itemHelperNoggingInfoVM.DisplayName = helperTabName + NoggingInfoVM.GetRomanNumberFromIndexSkipFirst(helperNoggingInfo.Index);
                                                         }
                                                         else
-                                                        if (itemHelperNoggingInfoVM is Classes.DataClasses.DefaultConfig.ViewModel.Noggings.NoggingBlockVm noggingInfoVMbl)
+                                                        if (itemHelperNoggingInfoVM is Classes.DataClasses.DefaultConfig.ViewModel.Noggings.NoggingBlockVm helperNoggingBlock)
                                                         {
-                                                            itemHelperNoggingInfoVM.DisplayName = tabNameb + noggingInfoVMbl.GetIndexString();
+                                                            itemHelperNoggingInfoVM.DisplayName = helperTabName + helperNoggingBlock.GetIndexString();
                                                         }
                                                         else
                                                         {
-                                                            itemHelperNoggingInfoVM.DisplayName = tabNameb;
+                                                            itemHelperNoggingInfoVM.DisplayName = helperTabName;
                                                         }
                                                     }
                                                 }
