@@ -12,13 +12,13 @@ namespace RalroRa.CncMetalExporter.TrussUtils
 	    {
 		    var list = new List<Truss>();
 
-		    foreach (var oFiitEl in uiDoc.GetElementsFromSelection())
+		    foreach (var selectedElement in uiDoc.GetElementsFromSelection())
 		    {
-			    var oTruss = oFiitEl as Truss;
+			    var oTruss = selectedElement as Truss;
 			    if (oTruss == null)
 				    continue;
 
-			    if (string.IsNullOrEmpty(GetTypeGroup4Real(oTruss.TrussType)))
+			    if (string.IsNullOrEmpty(GetTrussTypeGroup(oTruss.TrussType)))
 				    continue;
 
 			    list.Add(oTruss);
@@ -27,10 +27,9 @@ namespace RalroRa.CncMetalExporter.TrussUtils
 		    return list;
 	    }
 
-	    public static string GetTypeGroup4Real(FamilySymbol oTrussType)
+	    public static string GetTrussTypeGroup(FamilySymbol oTrussType)
 	    {
-		    var stupid = GetTypeGroup(oTrussType.Family.Name);
-		    return stupid;
+		    return GetTypeGroup(oTrussType.Family.Name);
 	    }
 
 	    public static string GetTypeGroup(string trussFamilyName)
