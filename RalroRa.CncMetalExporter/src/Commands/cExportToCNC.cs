@@ -43,8 +43,7 @@ namespace RalroRa.CncMetalExporter.Commands
         public Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements)
         {
             Core c = new Core(commandData.Application, ExportFramesToCNC, Localization.GetString("cExportToCNC"));
-            Result res = c.Start();
-            return res;
+            return c.Start();
         }
 
         internal static Result ExportFramesToCNC(UIApplication uiApp)
@@ -65,10 +64,9 @@ namespace RalroRa.CncMetalExporter.Commands
                 ISelectionFilter frameHostWithControlFilter = new OpeningSelectionFilter();
                 ISelectionFilter framedPartFilter = new FramedPartSelectionFilter();
                 ISelectionFilter framedElementFilter = new FramedHostObjectSelectionFilter();
-                BuiltInCategory mePlatherCategoryId = BuiltInCategory.OST_StructuralTruss;
-                ISelectionFilter metaPlateFilter = new RalroRa.ElementUtils.SelectionFilter.ElementCategoryFilter(mePlatherCategoryId);
+                ISelectionFilter trussFilter = new RalroRa.ElementUtils.SelectionFilter.ElementCategoryFilter(BuiltInCategory.OST_StructuralTruss);
                 LogicalOrSelectionFilter frameHostsFilter = new LogicalOrSelectionFilter(new ISelectionFilter[]
-                { frameHostFilter, frameHostWithControlFilter, framedElementFilter, framedPartFilter, metaPlateFilter });
+                { frameHostFilter, frameHostWithControlFilter, framedElementFilter, framedPartFilter, trussFilter });
                 string msg = Localization.GetString("messageSelectFrameElement");
 
                 bool pickResult = SelectionUtils.PickOneToSelection(uiApp.ActiveUIDocument, frameHostsFilter, msg);
@@ -91,7 +89,7 @@ namespace RalroRa.CncMetalExporter.Commands
             List<SimpleReportItemViewModel> exportMessages = new List<SimpleReportItemViewModel>();
 
             bool isAnyCncExported = false;
-            foreach (KeyValuePair<FrameHostType, List<WallAndFrames>> hostTypeFrame in hostTypeFrames.Select(h => h).Where(h => h.Value.Any()))
+            foreach (KeyValuePair<FrameHostType, List<WallAndFrames>> hostTypeFrame in hostTypeFrames.Where(h => h.Value.Any()))
             {
                 isAnyCncExported |= ExportWallFloorRoofCnc(hostTypeFrame, exportMessages, cncConfigRepository, cncExporter);
             }
