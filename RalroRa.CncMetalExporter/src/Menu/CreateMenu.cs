@@ -47,31 +47,31 @@ namespace RalroRa.CncMetalExporter.Menu
 
                 panel.Items.Add(createdMainMenu);
 
-                Command section1 = new Command(typeof(cSetDefaultCNC).FullName, Ac.Mui.Localization.GetString("cSetDefaultCNC"), assemblyfile, typeof(cSetDefaultCNC).FullName);
-                Command section3_1 = new Command(typeof(cExportDirectoryConfiguration).FullName, Ac.Mui.Localization.GetString("cExportDirectoryConfiguration"), assemblyfile, typeof(cExportDirectoryConfiguration).FullName);
-                Command section3_2 = new Command(typeof(cExportToCNC).FullName, Ac.Mui.Localization.GetString("cExportToCNC"), assemblyfile, typeof(cExportToCNC).FullName);
+                Command setDefaultCncCommand = new Command(typeof(cSetDefaultCNC).FullName, Ac.Mui.Localization.GetString("cSetDefaultCNC"), assemblyfile, typeof(cSetDefaultCNC).FullName);
+                Command exportConfigurationCommand = new Command(typeof(cExportDirectoryConfiguration).FullName, Ac.Mui.Localization.GetString("cExportDirectoryConfiguration"), assemblyfile, typeof(cExportDirectoryConfiguration).FullName);
+                Command exportToCncCommand = new Command(typeof(cExportToCNC).FullName, Ac.Mui.Localization.GetString("cExportToCNC"), assemblyfile, typeof(cExportToCNC).FullName);
                 
-                createdMainMenu.Items.Add(section1);
+                createdMainMenu.Items.Add(setDefaultCncCommand);
 
                 createdMainMenu.Items.Add(new Separator());
 
-                createdMainMenu.Items.Add(section3_1);
+                createdMainMenu.Items.Add(exportConfigurationCommand);
 
                 createdMainMenu.Items.Add(new Separator());
 
-                createdMainMenu.Items.Add(section3_2);
+                createdMainMenu.Items.Add(exportToCncCommand);
 
-                Command section2_1 = new Command(typeof(cCalulateCNCSrewsWall).FullName, Ac.Mui.Localization.GetString("cCalulateCNCSrewsWall"), assemblyfile, typeof(cCalulateCNCSrewsWall).FullName);
-                Command section2_2 = new Command(typeof(cCalulateCNCSrewsFloor).FullName, Ac.Mui.Localization.GetString("cCalulateCNCSrewsFloor"), assemblyfile, typeof(cCalulateCNCSrewsFloor).FullName);
-                Command section2_3 = new Command(typeof(cCalulateCNCSrewsTruss).FullName, Ac.Mui.Localization.GetString("cCalulateCNCSrewsTruss"), assemblyfile, typeof(cCalulateCNCSrewsTruss).FullName);
-                Command section2_4 = new Command(typeof(cCalulateCNCSrewsRoof).FullName, Ac.Mui.Localization.GetString("cCalulateCNCSrewsRoof"), assemblyfile, typeof(cCalulateCNCSrewsRoof).FullName);
+                Command screwsWallCommand = new Command(typeof(cCalulateCNCSrewsWall).FullName, Ac.Mui.Localization.GetString("cCalulateCNCSrewsWall"), assemblyfile, typeof(cCalulateCNCSrewsWall).FullName);
+                Command screwsFloorCommand = new Command(typeof(cCalulateCNCSrewsFloor).FullName, Ac.Mui.Localization.GetString("cCalulateCNCSrewsFloor"), assemblyfile, typeof(cCalulateCNCSrewsFloor).FullName);
+                Command screwsTrussCommand = new Command(typeof(cCalulateCNCSrewsTruss).FullName, Ac.Mui.Localization.GetString("cCalulateCNCSrewsTruss"), assemblyfile, typeof(cCalulateCNCSrewsTruss).FullName);
+                Command screwsRoofCommand = new Command(typeof(cCalulateCNCSrewsRoof).FullName, Ac.Mui.Localization.GetString("cCalulateCNCSrewsRoof"), assemblyfile, typeof(cCalulateCNCSrewsRoof).FullName);
 
                 createdMainMenu.Items.Add(new Separator());
 
-                createdMainMenu.Items.Add(section2_1);
-                createdMainMenu.Items.Add(section2_2);
-                createdMainMenu.Items.Add(section2_3);
-                createdMainMenu.Items.Add(section2_4);
+                createdMainMenu.Items.Add(screwsWallCommand);
+                createdMainMenu.Items.Add(screwsFloorCommand);
+                createdMainMenu.Items.Add(screwsTrussCommand);
+                createdMainMenu.Items.Add(screwsRoofCommand);
 
                 createdMainMenu.Items.Add(new Separator());
 
