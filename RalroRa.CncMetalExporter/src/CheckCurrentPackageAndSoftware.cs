@@ -11,10 +11,10 @@ namespace RalroRa.CncMetalExporter
 		{
 			try
 			{				
-				var _ = CurrentPackage.Package.Definition.Id;
-				var __ = CurrentPackage.InstalledPackage.Id;
-				var ___ = CurrentComponent.Component.Definition.Id;
-				var ____ = CurrentComponent.InstalledComponent.Id;
+				_ = CurrentPackage.Package.Definition.Id;
+				_ = CurrentPackage.InstalledPackage.Id;
+				_ = CurrentComponent.Component.Definition.Id;
+				_ = CurrentComponent.InstalledComponent.Id;
 				return true;
 			}
 			catch (Exception ex)

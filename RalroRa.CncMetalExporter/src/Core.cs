@@ -73,7 +73,7 @@ namespace RalroRa.CncMetalExporter
 
 			TrussUtils.GuiUnits.UnitSystem = doc.DisplayUnitSystem;
 			
-			var transaction = new Transaction(uiApp.ActiveUIDocument.Document);
+			var transaction = new Transaction(doc);
 			transaction.Start(_transactionName);
 			
 			CopyCncConfigurationsFromLibrary();
@@ -112,8 +112,7 @@ namespace RalroRa.CncMetalExporter
 				System.Windows.Forms.MessageBox.Show(e.ToString(), ConfigAppDomain.GetComponentName(), MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 			
-			var cncparams = new Classes.CNCSharedParametersCreator();
-			cncparams.CreateSampleSharedParameters(doc);
+			new Classes.CNCSharedParametersCreator().CreateSampleSharedParameters(doc);
 			
 			ProgressUtilities.Hide(true);
 			SurveyHelper.InitializeSurvey();
@@ -152,8 +151,8 @@ namespace RalroRa.CncMetalExporter
 			try
 			{
 				var user = uiApp.Application.LoginUserId;
-				var gaId = $"YOUR_GA4_MEASUREMENT_ID";
-				var apiSecret = $"YOUR_GA4_API_SECRET";
+				var gaId = "YOUR_GA4_MEASUREMENT_ID";
+				var apiSecret = "YOUR_GA4_API_SECRET";
 				var appName = CurrentPackage.InstalledPackage.Name;
 				var appVersion = uiApp.Application.VersionNumber;
 				var appVersionRalroRa = CurrentPackage.Package.VersionMinor.ToString();
