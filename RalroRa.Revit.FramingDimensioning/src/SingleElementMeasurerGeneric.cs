@@ -51,7 +51,7 @@ namespace RalroRa.Revit.FramingDimensioning.BusinessLogic.Measure.ElementMeasure
 		/// <param name="item">Обмериваемый элемент.</param>
 		public IEnumerable<Autodesk.Revit.DB.Dimension> Measure(Element item)
 		{
-			IList<Autodesk.Revit.DB.Dimension> mappings = null;
+			IList<Autodesk.Revit.DB.Dimension> dimensions = null;
 
 			if (item != null)
 			{
@@ -59,7 +59,7 @@ namespace RalroRa.Revit.FramingDimensioning.BusinessLogic.Measure.ElementMeasure
 
 				if (_view != null)
 				{
-					measurer = new ElementMeasurerGeneric(_docH.UiDoc, (IProvider<View>)new QuickProvider<View>(_view));
+					measurer = new ElementMeasurerGeneric(_docH.UiDoc, new QuickProvider<View>(_view));
 				}
 				else
 				{
@@ -68,10 +68,10 @@ namespace RalroRa.Revit.FramingDimensioning.BusinessLogic.Measure.ElementMeasure
 
 				measurer.Dimensioner.DimensionType = _dimensionTypeProvider.GetDimensionType(_measurementRule.DimensionType.Id);
 
-				mappings = measurer.MeasureElement(item, _measurementRule, _view);
+				dimensions = measurer.MeasureElement(item, _measurementRule, _view);
 			}
 
-			return mappings;
+			return dimensions;
 		}
 	}
 }

@@ -47,14 +47,14 @@ namespace RalroRa.Revit.FramingExtensions4D.Classes.WorkShop.SmartTags
 
         //_______________________________________________________________
         public bool Persist(
-             View viewSectionA, string parameterName = "AssemblyTags")
+             View view, string parameterName = "AssemblyTags")
         {
             try
             {
-                if (viewSectionA != null)
+                if (view != null)
                 {
                     return ParameterUtilsAc.SetParameterValue(
-                        viewSectionA, parameterName, Serializer.SerializeXml(this));
+                        view, parameterName, Serializer.SerializeXml(this));
                 }
             }
             catch { }

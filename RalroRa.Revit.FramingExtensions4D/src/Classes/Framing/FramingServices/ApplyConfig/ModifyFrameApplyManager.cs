@@ -55,7 +55,7 @@ namespace RalroRa.Revit.FramingExtensions4D.Classes.Framing.FramingServices.Appl
                 // Refreshes the window's frame model from the document before the window is hidden
                 // for the run; it is shown again once the run has ended, whether it succeeded or not.
                 _window?.WPF?.UpdateTotalFrameModel(_uiDoc.Document);
-                ((Window)_window)?.Hide();
+                _window?.Hide();
                 try
                 {
                     TaskExecutor.GetModellesFramingTaskExecutor("Ac.FramingTaskExecutor")
@@ -71,7 +71,7 @@ namespace RalroRa.Revit.FramingExtensions4D.Classes.Framing.FramingServices.Appl
                 }
                 finally
                 {
-                    ((Window)_window)?.Show();
+                    _window?.Show();
                 }
             }
             catch
