@@ -1,6 +1,5 @@
 using Autodesk.Revit.DB;
 using RalroRa.Common.ValueProviders.Implementations;
-using RalroRa.Common.ValueProviders.Interfaces;
 using RalroRa.ElementExtentions;
 using System.Collections.Generic;
 using RalroRa.Revit.FramingDimensioning.BusinessLogic.Model.Rule;
